@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MrBuggy.Db;
 using MrBuggy.Classes;
 
 namespace MrBuggy.Models

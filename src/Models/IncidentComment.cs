@@ -1,5 +1,4 @@
 using System;
-using MrBuggy.Db;
 
 namespace MrBuggy.Models
 {

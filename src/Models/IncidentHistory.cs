@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MrBuggy.Db;
 using MrBuggy.Classes;
 
 namespace MrBuggy.Models

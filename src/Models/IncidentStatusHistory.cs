@@ -1,5 +1,4 @@
 using System;
-using MrBuggy.Db;
 using MrBuggy.Classes;
 
 namespace MrBuggy.Models

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MrBuggy.Db;
 
 namespace MrBuggy.Models
 {

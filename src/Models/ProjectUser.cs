@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MrBuggy.Classes;
-using MrBuggy.Db;
 
 namespace MrBuggy.Models
 {

@@ -11,7 +11,7 @@ namespace MrBuggy.Tables
     /// </summary>
     public class ProjectComponent : Classes.DBTable
     {
-        public List<Models.ProjectComponent> GetListByProject(Project project)
+        public List<Models.ProjectComponent> GetListByProject(Models.Project project)
         {
             List<Models.ProjectComponent> list = new List<Models.ProjectComponent>();
             Models.ProjectComponent comp;
@@ -112,7 +112,7 @@ namespace MrBuggy.Tables
         /// failure gives false. An empty array commits nothing and returns true. Ids not in the
         /// project are skipped silently.
         /// </summary>
-        public bool Delete(Project project, int[] ids)
+        public bool Delete(Models.Project project, int[] ids)
         {
             bool result = true;
             MySql.Data.MySqlClient.MySqlTransaction transaction = null;

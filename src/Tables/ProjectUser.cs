@@ -15,10 +15,10 @@ namespace MrBuggy.Tables
         /// Returns the user's projects keyed by project id, leaving out projects whose status is
         /// Deleted. Duplicate links for one project would make Dictionary.Add throw.
         /// </summary>
-        public Dictionary<int, Models.ProjectUser> GetListByUser(User user)
+        public Dictionary<int, Models.ProjectUser> GetListByUser(Models.User user)
         {
             Dictionary<int, Models.ProjectUser> dictionary = new Dictionary<int, Models.ProjectUser>();
-            Project project;
+            Models.Project project;
             Models.ProjectUser up;
             using (var command = CreateCommand())
             {
@@ -34,7 +34,7 @@ namespace MrBuggy.Tables
                 var reader = command.ExecuteReader();
                 while (reader.Read())
                 {
-                    project = new Project();
+                    project = new Models.Project();
                     project.Id = reader.GetInt32("id");
                     project.Status = new ProjectStatus(reader.GetInt32("status"));
                     project.Prefix = reader.GetString("prefix");
@@ -58,10 +58,10 @@ namespace MrBuggy.Tables
         /// Returns the project's members keyed by user id, leaving out users whose status is
         /// Deleted.
         /// </summary>
-        public Dictionary<int, Models.ProjectUser> GetListByProject(Project project)
+        public Dictionary<int, Models.ProjectUser> GetListByProject(Models.Project project)
         {
             Dictionary<int, Models.ProjectUser> dictionary = new Dictionary<int, Models.ProjectUser>();
-            User user;
+            Models.User user;
             Models.ProjectUser up;
             using (var command = CreateCommand())
             {
@@ -75,7 +75,7 @@ namespace MrBuggy.Tables
                 var reader = command.ExecuteReader();
                 while (reader.Read())
                 {
-                    user = new User();
+                    user = new Models.User();
                     user.Id = reader.GetInt32("id");
                     // Status and type are cast straight from integers; unknown values are not
                     // checked here.
@@ -118,7 +118,7 @@ namespace MrBuggy.Tables
             return inserted;
         }
 
-        public Models.ProjectUser GetForEdit(Project project, User user)
+        public Models.ProjectUser GetForEdit(Models.Project project, Models.User user)
         {
             // Builds a new link model so the overload below can fill it; the caller's project and
             // user are copied into it by reference.
@@ -188,7 +188,7 @@ namespace MrBuggy.Tables
         /// Removes the given user ids from one project in a single transaction; if any delete
         /// fails, all are rolled back and the method returns false. An empty array returns true.
         /// </summary>
-        public bool DeleteUsersFromProject(Project project, int[] ids)
+        public bool DeleteUsersFromProject(Models.Project project, int[] ids)
         {
             bool result = true;
             MySql.Data.MySqlClient.MySqlTransaction transaction = null;
@@ -239,7 +239,7 @@ namespace MrBuggy.Tables
         /// Mirror of DeleteUsersFromProject: the user is fixed and the ids are project ids, all
         /// inside one transaction.
         /// </summary>
-        public bool DeleteProjectsFromUser(User user, int[] ids)
+        public bool DeleteProjectsFromUser(Models.User user, int[] ids)
         {
             bool result = true;
             MySql.Data.MySqlClient.MySqlTransaction transaction = null;
@@ -290,7 +290,7 @@ namespace MrBuggy.Tables
         /// Returns null when there is no link, or when the linked project or user row is missing,
         /// because of the INNER JOINs; the status of either row is not checked.
         /// </summary>
-        public ProjectRole GetUserRoleInProject(Project project, User user)
+        public ProjectRole GetUserRoleInProject(Models.Project project, Models.User user)
         {
             ProjectRole role = null;
 

@@ -11,7 +11,7 @@ namespace MrBuggy.Tables
     /// </summary>
     public class ProjectVersion : Classes.DBTable
     {
-        public List<Models.ProjectVersion> GetListByProject(Project project)
+        public List<Models.ProjectVersion> GetListByProject(Models.Project project)
         {
             List<Models.ProjectVersion> list = new List<Models.ProjectVersion>();
             Models.ProjectVersion version;
@@ -107,7 +107,7 @@ namespace MrBuggy.Tables
         /// and returns false. An empty array returns true, and ids that match nothing count as
         /// success.
         /// </summary>
-        public bool Delete(Project project, int[] ids)
+        public bool Delete(Models.Project project, int[] ids)
         {
             bool result = true;
             MySql.Data.MySqlClient.MySqlTransaction transaction = null;

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace MrBuggy
+{
+    /// <summary>
+    /// Placeholder until its issue gives it controls and behaviour.
+    /// </summary>
+    public class EditComponentForm : Form
+    {
+        public Models.ProjectComponent ProjectComponent { get; set; }
+    }
+}

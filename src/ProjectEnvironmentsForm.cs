@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace MrBuggy
+{
+    /// <summary>
+    /// Placeholder until its issue gives it controls and behaviour.
+    /// </summary>
+    public class ProjectEnvironmentsForm : Form
+    {
+        public Models.Project Project { get; set; }
+    }
+}

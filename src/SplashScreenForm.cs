@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace MrBuggy
+{
+    /// <summary>
+    /// Placeholder until its issue gives it controls and behaviour.
+    /// </summary>
+    public class SplashScreenForm : Form
+    {
+    }
+}
