@@ -17,7 +17,8 @@ namespace MrBuggy.Tests
     /// </summary>
     static class TestDb
     {
-        public const string User = "mrbuggy", Password = "mrbuggy", Host = "localhost", Name = "mrbuggy_test";
+        public const string User = "mrbuggy", Password = "mrbuggy", Host = "localhost";
+        public static readonly string Name = Environment.GetEnvironmentVariable("MRBUGGY_TEST_DB") ?? "mrbuggy_test";
         private static bool created;
 
         public static void Open()
