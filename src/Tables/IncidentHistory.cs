@@ -103,7 +103,7 @@ namespace MrBuggy.Tables
                 WHERE h1.incident_id=@incident_id AND h1.type=@type1
                 GROUP BY h1.id
                 ) UNION (
-                SELECT h2.type, h2.time, H2.field1, h2.field2,
+                SELECT h2.type, h2.time, h2.field1, h2.field2,
                     u2.first_name AS user_first_name, u2.last_name AS user_last_name
                 FROM incident_history AS h2
                 INNER JOIN user AS u2 ON h2.user_id=u2.id
