@@ -20,7 +20,7 @@ namespace MrBuggy.Tables
             using (MySqlCommand command = CreateCommand())
             {
                 command.CommandText = @"SELECT COUNT(*) FROM user WHERE type=@type";
-                command.Parameters.AddWithValue("@type", Models.UserType.Administrator.Id);
+                command.Parameters.AddWithValue("@type", Models.UserType.SuperAdministrator.Id);
                 count = Convert.ToInt32(command.ExecuteScalar());
             }
             return count;
@@ -101,7 +101,7 @@ namespace MrBuggy.Tables
 
                 command.Parameters.AddWithValue("@user_name", user.UserName);
                 command.Parameters.AddWithValue("@password", user.Password);
-                command.Parameters.AddWithValue("@salt", "<PASSWORD_SALT>");
+                command.Parameters.AddWithValue("@salt", Models.User.MainSalt);
                 command.Parameters.AddWithValue("@status", UserStatus.Active.Id);
 
                 MySqlDataReader result = command.ExecuteReader();

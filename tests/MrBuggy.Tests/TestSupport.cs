@@ -102,8 +102,9 @@ namespace MrBuggy.Tests
         }
 
         /// <summary>
-        /// Runs action; each modal form it opens (dialogs and message boxes) is handed in turn to
-        /// the next answer, which fills and closes it. Fails when a dialog opens with no answer left.
+        /// Runs action; each modal form it opens (dialogs and message boxes), each time it is shown,
+        /// is handed in turn to the next answer, which fills and closes it. Fails when a dialog
+        /// opens with no answer left.
         /// </summary>
         public static void Answer(Action action, params Action<Form>[] answers)
         {
@@ -117,6 +118,7 @@ namespace MrBuggy.Tests
                 Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !before.Contains(f) && !seen.Contains(f));
                 if (open == null) return;
                 seen.Add(open);
+                open.VisibleChanged += (vs, ve) => { if (!open.Visible) seen.Remove(open); }; // shown again: answered again
                 try
                 {
                     if (queue.Count == 0) throw new InvalidOperationException("Unanswered dialog: " + open.GetType().Name + " " + open.Text);

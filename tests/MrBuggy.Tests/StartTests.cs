@@ -1,0 +1,75 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using MrBuggy.Classes;
+using MrBuggy.Models;
+using Xunit;
+
+namespace MrBuggy.Tests
+{
+    public class StartTests
+    {
+        static void Fill(Form form, params (string, string)[] texts)
+        {
+            foreach (var (field, text) in texts) Ui.Get<TextBox>(form, field).Text = text;
+        }
+
+        /// <summary>Runs body in a folder of its own (MainForm keeps MrBuggy.cfg in the current one).</summary>
+        static void InOwnFolder(Action body)
+        {
+            string cwd = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "mrbuggy_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            try { body(); }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
+                Assert.True(MySQLDatabase.Instance.Open(TestDb.User, TestDb.Password, TestDb.Host, MySQLDatabase.DEFAULT_PORT, TestDb.Name));
+            }
+        }
+
+        static MainForm Start(params Action<Form>[] answers)
+        {
+            MainForm form = new MainForm();
+            Ui.Answer(() => Ui.Call(form, "MainForm_Load", null, EventArgs.Empty), answers);
+            return form;
+        }
+
+        [Fact]
+        public void FirstStartConnectsMakesTablesAndAdministratorLogsInAndNextStartRemembersAll()
+        {
+            TestDb.Open();
+            string db = TestDb.Name + "_first";
+            TestDb.Execute(null, "DROP DATABASE IF EXISTS " + db + "; CREATE DATABASE " + db + " CHARACTER SET utf8;");
+            InOwnFolder(() =>
+            {
+                // No MrBuggy.cfg: the default root login fails, so the connection dialog comes.
+                MainForm form = Start(splash => { },
+                    conn => { Fill(conn, ("textUserName", TestDb.User), ("textPassword", "zle"), ("textHost", TestDb.Host), ("textDBName", db)); Ui.Click(conn, "buttonOK"); },
+                    conn => { Fill(conn, ("textPassword", TestDb.Password)); Ui.Get<CheckBox>(conn, "checkCreateTables").Checked = true; Ui.Click(conn, "buttonOK"); },
+                    admin =>
+                    {
+                        Fill(admin, ("textUserName", "szef"), ("textPassword", "tajne"), ("textRepeatPassword", "tajne"), ("textLastName", "Kowalski"), ("textEmail", "jan@firma.pl"));
+                        Ui.Click(admin, "buttonOK");
+                        Assert.Equal(DialogResult.None, admin.DialogResult);
+                        Assert.Equal(Color.Red, Ui.Get<Label>(admin, "labelFirstName").ForeColor);
+                        Fill(admin, ("textFirstName", "Jan"));
+                        Ui.Click(admin, "buttonOK");
+                    },
+                    login => { Assert.Equal("szef", Ui.Get<TextBox>(login, "textUserName").Text); Fill(login, ("textPassword", "zle")); Ui.Click(login, "buttonOK"); },
+                    login => { Fill(login, ("textPassword", "")); Ui.Click(login, "buttonOK"); Assert.Equal(Color.Red, Ui.Get<Label>(login, "labelPassword").ForeColor); Fill(login, ("textPassword", "tajne")); Ui.Click(login, "buttonOK"); });
+                Assert.Equal(1L, Convert.ToInt64(TestDb.Execute(db, "SELECT COUNT(*) FROM user WHERE user_name='szef' AND type=@t AND status=@s", ("@t", UserType.SuperAdministrator.Id), ("@s", UserStatus.Active.Id))));
+                Assert.Equal("Kowalski Jan", Ui.Get<ToolStripDropDownButton>(form, "buttonUser").Text);
+                form.Dispose();
+
+                // Next start: MrBuggy.cfg connects at once, the administrator exists, the name is remembered.
+                form = Start(splash => { }, login => { Assert.Equal("szef", Ui.Get<TextBox>(login, "textUserName").Text); Fill(login, ("textPassword", "tajne")); Ui.Click(login, "buttonOK"); });
+                Assert.Equal("szef", Ui.Get<Models.User>(form, "user").UserName);
+                form.Dispose();
+            });
+            TestDb.Execute(null, "DROP DATABASE " + db);
+        }
+    }
+}
