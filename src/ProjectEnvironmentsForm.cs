@@ -12,7 +12,7 @@ namespace MrBuggy
     /// </summary>
     public partial class ProjectEnvironmentsForm : Form
     {
-        private Models.ProjectEnvironment projectEnvironment = new Models.ProjectEnvironment(); //!< Model środowiska projektu, w którym znajduje się aktualnie wyświetlany projekt.
+        private Models.ProjectEnvironment projectEnvironment = new Models.ProjectEnvironment(); //!< Model środowiska: niesie wyświetlany projekt i identyfikator edytowanego środowiska.
         private Tables.ProjectEnvironment db = new Tables.ProjectEnvironment(); //!< Obiekt bazy danych.
 
         public ProjectEnvironmentsForm()

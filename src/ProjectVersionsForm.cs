@@ -12,7 +12,7 @@ namespace MrBuggy
     /// </summary>
     public partial class ProjectVersionsForm : Form
     {
-        private Models.ProjectVersion projectVersion = new Models.ProjectVersion(); //!< Model wersji projektu, w którym znajduje się aktualnie wyświetlany projekt.
+        private Models.ProjectVersion projectVersion = new Models.ProjectVersion(); //!< Model wersji: niesie wyświetlany projekt i identyfikator edytowanej wersji.
         private Tables.ProjectVersion db = new Tables.ProjectVersion(); //!< Obiekt bazy danych.
 
         public ProjectVersionsForm()
