@@ -60,8 +60,8 @@ namespace MrBuggy
 
 		  list.Items.Clear();
 		  
-		  // Both lists are filled in the order rows are added, so a row's Index at load time
-		  // points to its Id and incident count.
+		  // Both lists are filled in the order rows are added; a row's Tag keeps that position,
+		  // which sorting the list does not change, and points to its Id and incident count.
 		  items = new List<int>();
 		  incidentCounts = new List<int>();
 		  ListViewItem item;
@@ -70,6 +70,7 @@ namespace MrBuggy
 			 items.Add(pc.Id);
 			 incidentCounts.Add(pc.IncidentCount);
 			 item = new ListViewItem(pc.Name);
+			 item.Tag = items.Count - 1;
 			 item.SubItems.Add(pc.IncidentCount.ToString());
 			 list.Items.Add(item);
 		  }
@@ -98,7 +99,7 @@ namespace MrBuggy
 		  EditComponentForm form = new EditComponentForm();
 		  // Edit is enabled only when exactly one row is selected. The shared model takes this Id
 		  // and is passed to the dialog.
-		  projectComponent.Id = items[list.SelectedItems[0].Index];
+		  projectComponent.Id = items[(int)list.SelectedItems[0].Tag];
 		  form.ProjectComponent = projectComponent;
 		  form.ShowDialog();
 		  LoadList();
@@ -111,7 +112,7 @@ namespace MrBuggy
 			 List<int> delItems = new List<int>();
 			 for (var i = 0; i < list.SelectedItems.Count; i++)
 			 {
-				delItems.Add(items[list.SelectedItems[i].Index]);
+				delItems.Add(items[(int)list.SelectedItems[i].Tag]);
 			 }
 			 // Delete takes component Ids, not row positions.
 			 db.Delete(projectComponent.Project, delItems.ToArray());
@@ -133,7 +134,7 @@ namespace MrBuggy
 		  bool edit = list.SelectedItems.Count == 1;
 		  bool delete = list.SelectedItems.Count > 0;
 		  for (int i = 0; i < list.SelectedItems.Count; i++) {
-			 if (incidentCounts[list.SelectedItems[i].Index] > 0) {
+			 if (incidentCounts[(int)list.SelectedItems[i].Tag] > 0) {
 				delete = false;
 				break;
 			 }

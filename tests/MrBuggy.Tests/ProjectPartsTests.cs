@@ -101,11 +101,11 @@ namespace MrBuggy.Tests
         public void DeleteIsRefusedForARowWithIncidentsAlsoAfterSortingByCount()
         {
             int project = NewProject();
-            using (ProjectEnvironmentsForm form = Open<ProjectEnvironmentsForm>(project))
+            using (ProjectComponentsForm form = Open<ProjectComponentsForm>(project))
             {
                 Add(form, "Bez incydentów");
                 Add(form, "Z incydentem");
-                TestDb.Scalar("SET FOREIGN_KEY_CHECKS=0; INSERT INTO incident (status, project_id, creator_id, assigner_id, assignee_id, name, priority, project_environment_id, description) SELECT 1, @p, 1, 1, 1, 'x', 1, id, '' FROM project_environment WHERE project_id=@p AND name='Z incydentem';", ("@p", project));
+                TestDb.Scalar("SET FOREIGN_KEY_CHECKS=0; INSERT INTO incident (status, project_id, creator_id, assigner_id, assignee_id, name, priority, project_component_id, description) SELECT 1, @p, 1, 1, 1, 'x', 1, id, '' FROM project_component WHERE project_id=@p AND name='Z incydentem';", ("@p", project));
                 Add(form, "Trzecie");
 
                 ListView list = Ui.Get<ListView>(form, "list");

@@ -86,7 +86,8 @@ namespace MrBuggy.Tests
         {
             try
             {
-                return target.GetType().GetMethod(method, Any).Invoke(target, args);
+                // Not the event accessors: a form's add_Click handler shares its name with Click's.
+                return target.GetType().GetMethods(Any).First(m => m.Name == method && !m.IsSpecialName).Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
