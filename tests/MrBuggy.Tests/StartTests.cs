@@ -71,5 +71,35 @@ namespace MrBuggy.Tests
             });
             TestDb.Execute(null, "DROP DATABASE " + db);
         }
+
+        [Fact]
+        public void OptionsForgetTheUserNameAndTheWindowComesBackWhereItWas()
+        {
+            TestDb.Open();
+            Models.User admin = new Models.User { UserName = "opcje" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Ola", LastName = "Nowak", Email = "ola@firma.pl", Status = UserStatus.Active };
+            admin.GeneratePassword("haslo");
+            Assert.True(new Tables.User().InsertAdministrator(admin));
+            InOwnFolder(() =>
+            {
+                Settings cfg = new Settings("MrBuggy.cfg", "KEY_HERE", "IV__HERE");
+                cfg.Set("db_user", TestDb.User);
+                cfg.Set("db_pass", TestDb.Password);
+                cfg.Set("db_name", TestDb.Name);
+                cfg.Set("last_user_name", admin.UserName);
+                cfg.Save();
+                Action<Form> login = dlg => { Fill(dlg, ("textUserName", admin.UserName), ("textPassword", "haslo")); Ui.Click(dlg, "buttonOK"); };
+
+                MainForm form = Start(splash => { }, login);
+                Ui.Answer(() => Ui.Call(form, "menuOptions_Click", null, EventArgs.Empty),
+                    options => { Ui.Get<CheckBox>(options, "checkRememberLastUserName").Checked = false; Ui.Click(options, "buttonOK"); });
+                form.Bounds = new Rectangle(40, 30, 700, 450);
+                Ui.Call(form, "MainForm_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                form.Dispose();
+
+                form = Start(splash => { }, dlg => { Assert.Equal("", Ui.Get<TextBox>(dlg, "textUserName").Text); login(dlg); });
+                Assert.Equal(new Rectangle(40, 30, 700, 450), form.Bounds);
+                form.Dispose();
+            });
+        }
     }
 }
