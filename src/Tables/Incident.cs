@@ -304,8 +304,7 @@ namespace MrBuggy.Tables
                 command.ExecuteNonQuery();
 
                 // One IncidentHistory object is reused for every change. Each block sets Type and
-                // both Field values before inserting, except the first-set branches, which set
-                // only Field2.
+                // both Field values before inserting; the first-set branches clear Field1.
                 Models.IncidentHistory incidentChange = new Models.IncidentHistory();
                 incidentChange.Incident = incident;
                 // The change is recorded under the incident's current assignee, not under the user
@@ -341,13 +340,13 @@ namespace MrBuggy.Tables
                     incidentHistory.InsertChange(incidentChange, transaction);
                 }
 
-                // A reference set for the first time records only the new id in Field2. Field1
-                // keeps whatever an earlier block in this call assigned to it. A reference removed
-                // in the edit records nothing, which matches the UPDATE above leaving that column
-                // unchanged.
+                // A reference set for the first time records only the new id in Field2, with no
+                // Field1. A reference removed in the edit records nothing, which matches the
+                // UPDATE above leaving that column unchanged.
                 if (oldIncident.ProjectEnvironment == null && incident.ProjectEnvironment != null)
                 {
                     incidentChange.Type = IncidentHistoryType.ChangeEnvironment;
+                    incidentChange.Field1 = null;
                     incidentChange.Field2 = incident.ProjectEnvironment.Id.ToString();
 
                     incidentHistory.InsertChange(incidentChange, transaction);
@@ -365,6 +364,7 @@ namespace MrBuggy.Tables
                 if (oldIncident.ProjectComponent == null && incident.ProjectComponent != null)
                 {
                     incidentChange.Type = IncidentHistoryType.ChangeComponent;
+                    incidentChange.Field1 = null;
                     incidentChange.Field2 = incident.ProjectComponent.Id.ToString();
 
                     incidentHistory.InsertChange(incidentChange, transaction);
@@ -382,6 +382,7 @@ namespace MrBuggy.Tables
                 if (oldIncident.ProjectVersion == null && incident.ProjectVersion != null)
                 {
                     incidentChange.Type = IncidentHistoryType.ChangeVersion;
+                    incidentChange.Field1 = null;
                     incidentChange.Field2 = incident.ProjectVersion.Id.ToString();
 
                     incidentHistory.InsertChange(incidentChange, transaction);

@@ -110,7 +110,7 @@ namespace MrBuggy.Tests
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal("Nowy 4 " + environment + " opis", Row("SELECT CONCAT_WS(' ', name, priority, project_environment_id, description) FROM incident WHERE id=@id", id));
             Assert.Equal("1:Stary>Nowy|2:3>4|3:>" + environment,
-                Row("SELECT GROUP_CONCAT(type, ':', IF(type < 3, field1, ''), '>', field2 ORDER BY type SEPARATOR '|') FROM incident_history WHERE incident_id=@id AND user_id=" + manager.Id, id));
+                Row("SELECT GROUP_CONCAT(type, ':', field1, '>', field2 ORDER BY type SEPARATOR '|') FROM incident_history WHERE incident_id=@id AND user_id=" + manager.Id, id));
         }
 
         [Fact]
