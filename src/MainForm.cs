@@ -231,6 +231,9 @@ namespace MrBuggy {
                     tabs[1] = TabType.Incidents;
                 }
                 tab.TabPages.RemoveAt(0);
+                // The selected index stays 0, so Mono's TabControl does not show the page that
+                // moved there; showing it does nothing where it is already shown.
+                tab.SelectedTab.Show();
             }
             return true;
         }

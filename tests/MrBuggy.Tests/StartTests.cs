@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MrBuggy.Classes;
 using MrBuggy.Models;
@@ -98,6 +99,32 @@ namespace MrBuggy.Tests
 
                 form = Start(splash => { }, dlg => { Assert.Equal("", Ui.Get<TextBox>(dlg, "textUserName").Text); login(dlg); });
                 Assert.Equal(new Rectangle(40, 30, 700, 450), form.Bounds);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void AUserWhoManagesNoProjectSeesOnlyTheIncidentsPage()
+        {
+            TestDb.Open();
+            Models.User user = new Models.User { UserName = "zwykly" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Ewa", LastName = "Lis", Email = "ewa@firma.pl", Status = UserStatus.Active, Type = UserType.User };
+            user.GeneratePassword("haslo");
+            Assert.True(new Tables.User().Insert(user));
+            user.UserName += "_admin";
+            Assert.True(new Tables.User().InsertAdministrator(user));
+            user.UserName = user.UserName.Replace("_admin", "");
+            InOwnFolder(() =>
+            {
+                Settings cfg = new Settings("MrBuggy.cfg", "KEY_HERE", "IV__HERE");
+                cfg.Set("db_user", TestDb.User);
+                cfg.Set("db_pass", TestDb.Password);
+                cfg.Set("db_name", TestDb.Name);
+                cfg.Save();
+                MainForm form = Start(splash => { }, dlg => { Fill(dlg, ("textUserName", user.UserName), ("textPassword", "haslo")); Ui.Click(dlg, "buttonOK"); });
+                TabControl tab = Ui.Get<TabControl>(form, "tab");
+                Assert.Equal(new[] { Ui.Get<TabPage>(form, "tabIncidents") }, tab.TabPages.Cast<TabPage>());
+                // The page's own flag in Mono (Visible also asks the form, which is not shown here).
+                Assert.True(Ui.Get<bool>(tab.SelectedTab, "is_visible"));
                 form.Dispose();
             });
         }
