@@ -103,7 +103,7 @@ namespace MrBuggy.Tables
                 WHERE h1.incident_id=@incident_id AND h1.type=@type1
                 GROUP BY h1.id
                 ) UNION (
-                SELECT h2.type, h2.time, H2.field1, h2.field2,
+                SELECT h2.type, h2.time, h2.field1, h2.field2,
                     u2.first_name AS user_first_name, u2.last_name AS user_last_name
                 FROM incident_history AS h2
                 INNER JOIN user AS u2 ON h2.user_id=u2.id
@@ -196,7 +196,7 @@ namespace MrBuggy.Tables
             {
                 // time is stored to the second, so h.id DESC orders changes made in the same
                 // second, with the latest insert first.
-                command.CommandText = @"SELECT h.status_before, h.status_after, h.time,
+                command.CommandText = @"SELECT h.status_before, h.status_after, h.time, h.assigner_id, h.assignee_id,
                     ar.first_name AS assigner_first_name, ar.last_name AS assigner_last_name,
                     ae.first_name AS assignee_first_name, ae.last_name AS assignee_last_name 
                 FROM incident_status_history AS h
@@ -221,11 +221,11 @@ namespace MrBuggy.Tables
                     }
                     history.StatusAfter = new MrBuggy.Models.IncidentStatus(reader.GetInt32("status_after"));
                     history.Time = reader.GetDateTime("time");
-                    // Assigner and assignee carry names only. Their ids are not selected.
-                    history.Assigner = new MrBuggy.Models.User();
+                    // Assigner and assignee carry their ids, which ToString compares, and names.
+                    history.Assigner = new MrBuggy.Models.User(reader.GetInt32("assigner_id"));
                     history.Assigner.FirstName = reader.GetString("assigner_first_name");
                     history.Assigner.LastName = reader.GetString("assigner_last_name");
-                    history.Assignee = new MrBuggy.Models.User();
+                    history.Assignee = new MrBuggy.Models.User(reader.GetInt32("assignee_id"));
                     history.Assignee.FirstName = reader.GetString("assignee_first_name");
                     history.Assignee.LastName = reader.GetString("assignee_last_name");
 
