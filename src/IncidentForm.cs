@@ -219,6 +219,8 @@ namespace MrBuggy {
             int newSelected = tab.SelectedIndex;
             incidents.RemoveAt(tab.SelectedIndex);
             mapIncidents.RemoveAt(tab.SelectedIndex);
+            webBrowsers.RemoveAt(tab.SelectedIndex);
+            listViews.RemoveAt(tab.SelectedIndex);
             tab.TabPages.RemoveAt(tab.SelectedIndex);
             if (tab.TabPages.Count == 0) {
                 Close();
