@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MrBuggy.Classes;
@@ -33,13 +34,18 @@ namespace MrBuggy.Tests
                 TestDb.Scalar("INSERT INTO project_user (project_id, user_id, role) VALUES (@p, @u, @r)", ("@p", project), ("@u", user.Id), ("@r", i + 1));
                 return user;
             }).ToArray();
+            return (users, NewIncident(users, new Project { Id = project }, "Błąd " + tag));
+        }
+
+        static Incident NewIncident(User[] users, Project project, string name)
+        {
             Incident incident = new Incident
             {
-                Status = IncidentStatus.New, Project = new Project { Id = project }, Creator = users[1], Assigner = users[1], Assignee = users[0],
-                Name = "Błąd " + tag, Priority = IncidentPriority.Normal, Description = "Opis"
+                Status = IncidentStatus.New, Project = project, Creator = users[1], Assigner = users[1], Assignee = users[0],
+                Name = name, Priority = IncidentPriority.Normal, Description = "Opis"
             };
             Assert.True(new Tables.Incident().Insert(incident, new IncidentStatusHistory { Assigner = users[1], Assignee = users[0], StatusAfter = IncidentStatus.New }));
-            return (users, incident);
+            return incident;
         }
 
         static object Row(Incident incident, string columns)
@@ -132,6 +138,80 @@ namespace MrBuggy.Tests
                 users[0].FullName + " przypisał incydent do " + users[1].FullName + ".",
                 users[1].FullName + " utworzył(a) incydent.",
             }, new Tables.IncidentHistory().GetStatusHistoryByIncydent(incident).Select(h => h.ToString()));
+        }
+
+
+        [Fact]
+        public void IncidentFormWalksTheWorkflowInTabsAndAddsAttachments()
+        {
+            var (users, b) = Project();
+            Incident a = NewIncident(users, b.Project, "Drugi " + b.Name);
+            string file = Path.Combine(Path.GetTempPath(), "zrzut " + b.Id + ".txt");
+            File.WriteAllText(file, "log " + b.Id);
+            string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mrbuggy " + b.Id)).FullName;
+            using (IncidentForm form = new IncidentForm { User = users[0] })
+            {
+                Ui.Set(form, "rootPath", root);
+                form.Show();
+                form.ShowIncident(new Incident(a.Id));
+                form.ShowIncident(new Incident(b.Id));
+                TabControl tab = Ui.Get<TabControl>(form, "tab");
+                tab.SelectedIndex = 0;
+                // What the selected tab shows: its page and its history list.
+                Func<SplitContainer> shown = () => { Application.DoEvents(); return (SplitContainer)tab.SelectedTab.Controls[0]; };
+                Func<string, string> page = id => ((WebBrowser)shown().Panel1.Controls[0]).Document.All[id].InnerText;
+                Func<User, string> buttonsFor = user =>
+                {
+                    Ui.Set(form, "user", user);
+                    Ui.Call(form, "LoadIncident");
+                    return string.Join(" ", "New InfoNeeded Duplicate NoRequirement Fixing Resolved Retest CloseFixed CloseDuplicate CloseNoRequirement Question".Split(' ')
+                        .Where(name => Ui.Get<ToolStripButton>(form, "button" + name).Enabled && Ui.Get<ToolStripMenuItem>(form, "menu" + name).Enabled));
+                };
+                Action<string, User> assign = (handler, user) => Ui.Answer(() => Ui.Call(form, handler, null, EventArgs.Empty), dialog =>
+                {
+                    Ui.Get<TextBox>(dialog, "textUser").Text = user.AutocompleteName;
+                    Ui.Click(dialog, "buttonOK");
+                });
+                Action<string> call = handler => Ui.Call(form, handler, null, EventArgs.Empty);
+
+                Assert.Equal(a.Name, page("name"));
+                Assert.Equal("InfoNeeded Duplicate NoRequirement Fixing", buttonsFor(users[0]));
+                assign("infoNeeded_Click", users[1]);
+                Assert.Equal("Potrzebne informacje", page("status"));
+                Assert.Equal("New CloseNoRequirement", buttonsFor(users[1]));
+                call("new_Click");
+                Assert.Equal("Nowy|" + users[0].FullName, page("status") + "|" + page("assignee"));
+                call("closeTab_Click");
+
+                Assert.Equal(b.Name, page("name"));
+                assign("fixing_Click", users[2]);
+                Assert.Equal("InfoNeeded Resolved Question", buttonsFor(users[2]));
+                call("resolved_Click");
+                Assert.Equal("Retest", buttonsFor(users[2]));
+                assign("retest_Click", users[1]);
+                Assert.Equal("Fixing CloseFixed Question", buttonsFor(users[1]));
+                call("closeFixed_Click");
+                Assert.Equal("", buttonsFor(users[1]));
+                Assert.Equal("Zamknięty (naprawiony)|" + users[1].FullName, page("status") + "|" + page("assignee"));
+                Assert.Equal("8," + users[1].Id + "," + users[1].Id, Row(b, "status, assigner_id, assignee_id"));
+
+                Ui.Answer(() => call("addAttachment_Click"), dialog =>
+                {
+                    OpenFileDialog open = Ui.Get<OpenFileDialog>(form, "openFileDialog");
+                    Ui.Get<ComboBox>(open, "fileNameComboBox").Text = file;
+                    Ui.Click(open, "openSaveButton");
+                });
+                object id = TestDb.Scalar("SELECT id FROM incident_attachment WHERE incident_id=@id AND file_name=@f", ("@id", b.Id), ("@f", Path.GetFileName(file)));
+                Assert.Equal("log " + b.Id, File.ReadAllText(Path.Combine(root, "attachments", b.Id.ToString(), id + ".txt")));
+                Assert.Equal(Path.GetFileName(file), page("attachments"));
+
+                string[] history = ((ListView)shown().Panel2.Controls[0].Controls[0]).Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+                Assert.Equal(6, history.Length);
+                Assert.Contains(users[1].FullName + " zmienił(a) status z [Do ponownych testów] na [Zamknięty (naprawiony)].", history);
+                Assert.Contains(users[1].FullName + " dodał(a) plik \"" + Path.GetFileName(file) + "\"", history);
+            }
+            Directory.Delete(root, true);
+            File.Delete(file);
         }
     }
 }
