@@ -96,7 +96,7 @@ namespace Mono.WebKit {
         public bool Forward() => throw No;
         public void Home() => throw No;
         public void Reload() => throw No;
-        public void Reload(ReloadOption option) => throw No;
+        public void Reload(ReloadOption option) => LoadFinished?.Invoke(this, new LoadFinishedEventArgs(document.Url));
         public void Stop() => throw No;
         public bool CanGoBack => false;
         public bool CanGoForward => false;
