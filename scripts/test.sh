@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
 export MONO_IOMAP=all MONO_BROWSER_ENGINE=webkit
-xvfb-run -a dotnet test tests/MrBuggy.Tests -nologo
+timeout 1800 xvfb-run -a dotnet test tests/MrBuggy.Tests -nologo

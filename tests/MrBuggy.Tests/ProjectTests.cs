@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,7 +7,7 @@ using Xunit;
 
 namespace MrBuggy.Tests
 {
-    public class ProjectTests
+    public class ProjectTests : IDisposable
     {
         static Models.User NewUser(int type = 3)
         {
@@ -23,10 +24,19 @@ namespace MrBuggy.Tests
             return project;
         }
 
+        readonly List<MainForm> mains = new List<MainForm>();
+
+        /// <summary>Disposes the main windows, whose "Mr Buggy" title MainForm's single-instance check looks for.</summary>
+        public void Dispose()
+        {
+            mains.ForEach(main => main.Dispose());
+        }
+
         /// <summary>MainForm as Authorization leaves it for this user.</summary>
-        static MainForm Main(Models.User user)
+        MainForm Main(Models.User user)
         {
             MainForm main = new MainForm();
+            mains.Add(main);
             Assert.NotEqual(IntPtr.Zero, Ui.Get<ListView>(main, "listProjects").Handle);
             user.Projects = new Tables.ProjectUser().GetListByUser(user);
             Ui.Set(main, "user", user);
