@@ -107,15 +107,17 @@ namespace MrBuggy.Tables
 
             using (MySqlCommand command = CreateCommand())
             {
-                // The user filter picks the given user's membership row, so the user columns and
-                // ProjectManager hold that user's details for every project returned.
-                command.CommandText = @"SELECT p.id, p.status, p.prefix, p.name, p.description, pu.user_id, u.first_name, u.last_name , u.user_name, u.email
+                // The user filter picks the given user's membership row, and the role filter
+                // joins each project to its manager row, whose user fills ProjectManager.
+                command.CommandText = @"SELECT p.id, p.status, p.prefix, p.name, p.description, pm.user_id, u.first_name, u.last_name , u.user_name, u.email
                 FROM project AS p
                 INNER JOIN project_user AS pu ON p.id=pu.project_id
-                INNER JOIN user AS u ON pu.user_id=u.id
+                INNER JOIN project_user AS pm ON p.id=pm.project_id AND pm.role=@role
+                INNER JOIN user AS u ON pm.user_id=u.id
                 WHERE p.status!=@status AND pu.user_id=@user_id
                 GROUP BY p.id
                 LIMIT " + currentPage + "," + rowCount;
+                command.Parameters.AddWithValue("@role", ProjectRole.ProjectManager.Id);
                 command.Parameters.AddWithValue("@status", ProjectStatus.Deleted.Id);
                 command.Parameters.AddWithValue("@user_id", user.Id);
 

@@ -76,8 +76,11 @@ namespace MrBuggy.Tests
             Assert.Contains("Opis projektu", item.ToolTipText);
             Assert.NotNull(Find(main, foreign.Id));
 
+            Models.Project joined = NewProject(other);
+            TestDb.Scalar("INSERT INTO project_user (project_id, user_id, role) VALUES (@p, @u, 2)", ("@p", joined.Id), ("@u", member.Id));
             main = Main(member);
             Assert.Null(Find(main, foreign.Id));
+            Assert.Equal(other.FullName, Find(main, joined.Id).SubItems[3].Text);
             Find(main, own.Id).Selected = true;
             Assert.True(Ui.Get<ToolStripButton>(main, "buttonProjectUsers").Enabled);
             Assert.False(Ui.Get<ToolStripButton>(main, "buttonProjectEdit").Enabled);
