@@ -20,10 +20,9 @@ namespace MrBuggy
         public UserProjectRoleForm()
         {
             InitializeComponent();
-            foreach (int id in ProjectRole.Items.Keys)
-            {
-                comboRole.Items.Add(new ProjectRole(id));
-            }
+            // The manager is set in the project's own dialogs, so a member is a tester or a mender.
+            comboRole.Items.Add(ProjectRole.Tester);
+            comboRole.Items.Add(ProjectRole.Mender);
         }
 
         /// <summary>

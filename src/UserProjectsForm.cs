@@ -15,6 +15,7 @@ namespace MrBuggy
         private Tables.ProjectUser db = new Tables.ProjectUser(); //!< Obiekt bazy danych.
         private Tables.Incident dbIncident = new Tables.Incident(); //!< Obiekt bazy danych incydentów.
         private Dictionary<int, int> incidentCounts; //!< Liczby incydentów użytkownika według identyfikatora projektu.
+        private Dictionary<int, Models.ProjectUser> projectUsers; //!< Projekty i role użytkownika według identyfikatora projektu.
 
         public UserProjectsForm()
         {
@@ -41,7 +42,8 @@ namespace MrBuggy
             list.Items.Clear();
             incidentCounts = new Dictionary<int, int>();
             ListViewItem item;
-            foreach (Models.ProjectUser projectUser in db.GetListByUser(User).Values)
+            projectUsers = db.GetListByUser(User);
+            foreach (Models.ProjectUser projectUser in projectUsers.Values)
             {
                 incidentCounts.Add(projectUser.Project.Id, dbIncident.GetCountByUserProject(User, projectUser.Project));
                 item = new ListViewItem(projectUser.Project.Name);
@@ -100,6 +102,11 @@ namespace MrBuggy
             bool delete = list.SelectedItems.Count > 0;
             foreach (ListViewItem selectedItem in list.SelectedItems)
             {
+                // The manager is changed only in the project's edit dialog.
+                if (projectUsers[(int)selectedItem.Tag].Role.Id == Models.ProjectRole.ProjectManager.Id)
+                {
+                    edit = delete = false;
+                }
                 if (incidentCounts[(int)selectedItem.Tag] > 0)
                 {
                     delete = false;

@@ -169,7 +169,7 @@ namespace MrBuggy.Tests
                     projects.SelectedItem = nameB;
                     Ui.Click(dlg, "buttonOK");
                     Assert.Equal(DialogResult.None, dlg.DialogResult);
-                    Ui.Get<ComboBox>(dlg, "comboRole").SelectedIndex = 1;
+                    Ui.Get<ComboBox>(dlg, "comboRole").SelectedIndex = 0;
                     Ui.Click(dlg, "buttonOK");
                 });
                 Assert.Equal(2L, Convert.ToInt64(role()));
@@ -179,7 +179,7 @@ namespace MrBuggy.Tests
                 Ui.Answer(() => Ui.Click(form, "buttonEdit"), dlg =>
                 {
                     Assert.Equal("Tester", Ui.Get<ComboBox>(dlg, "comboRole").Text);
-                    Ui.Get<ComboBox>(dlg, "comboRole").SelectedIndex = 2;
+                    Ui.Get<ComboBox>(dlg, "comboRole").SelectedIndex = 1;
                     Ui.Click(dlg, "buttonOK");
                 });
                 Assert.Equal(3L, Convert.ToInt64(role()));
