@@ -225,6 +225,9 @@ namespace MrBuggy {
             if (tab.TabPages.Count == 0) {
                 Close();
             } else {
+                // Mono keeps the removed page's index selected, so the assignment below would be no
+                // change and the page now there would stay hidden; clearing it first, as Windows does.
+                tab.SelectedIndex = -1;
                 if (newSelected < tab.TabCount) {
                     tab.SelectedIndex = newSelected;
                 } else {

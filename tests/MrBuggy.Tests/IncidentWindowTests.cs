@@ -182,6 +182,7 @@ namespace MrBuggy.Tests
                 call("new_Click");
                 Assert.Equal("Nowy|" + users[0].FullName, page("status") + "|" + page("assignee"));
                 call("closeTab_Click");
+                Assert.True(tab.SelectedTab.Visible);
 
                 Assert.Equal(b.Name, page("name"));
                 assign("fixing_Click", users[2]);
