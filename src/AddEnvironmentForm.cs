@@ -1,22 +1,17 @@
-using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
-
 namespace MrBuggy
 {
     /// <summary>
     /// Adds an environment to a project. Project must be set before OK is pressed, because the new
     /// row is inserted under it.
     /// </summary>
-    public partial class AddEnvironmentForm : ValidationForm
+    public class AddEnvironmentForm : ProjectPartNameForm
     {
         private Models.ProjectEnvironment projectEnvironment = new Models.ProjectEnvironment(); //!< Model dodawanego środowiska.
         private Tables.ProjectEnvironment db = new Tables.ProjectEnvironment(); //!< Obiekt bazy danych.
 
         public AddEnvironmentForm()
         {
-            InitializeComponent();
+            Text = "Dodaj środowisko";
         }
 
         /// <summary>
@@ -27,28 +22,10 @@ namespace MrBuggy
             set { projectEnvironment.Project = value; }
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        protected override void Save(string name)
         {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-
-            // The column is varchar(255).
-            int code = Validation.IsNotEmpty(textName.Text);
-            if (code == Validation.CodeOK)
-            {
-                code = Validation.Range(textName.Text, 1, 255);
-            }
-            if (code != Validation.CodeOK)
-            {
-                ShowError(labelName, textName, Validation.GetMessage(code, new string[] { "1", "255" }));
-            }
-
-            if (!FormError)
-            {
-                projectEnvironment.Name = textName.Text;
-                db.Insert(projectEnvironment);
-                DialogResult = DialogResult.OK;
-            }
+            projectEnvironment.Name = name;
+            db.Insert(projectEnvironment);
         }
     }
 }

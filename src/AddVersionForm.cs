@@ -1,22 +1,17 @@
-using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
-
 namespace MrBuggy
 {
     /// <summary>
     /// Adds a version to a project. Project must be set before OK is pressed, because the new
     /// row is inserted under it.
     /// </summary>
-    public partial class AddVersionForm : ValidationForm
+    public class AddVersionForm : ProjectPartNameForm
     {
         private Models.ProjectVersion projectVersion = new Models.ProjectVersion(); //!< Model dodawanej wersji.
         private Tables.ProjectVersion db = new Tables.ProjectVersion(); //!< Obiekt bazy danych.
 
         public AddVersionForm()
         {
-            InitializeComponent();
+            Text = "Dodaj wersję";
         }
 
         /// <summary>
@@ -27,28 +22,10 @@ namespace MrBuggy
             set { projectVersion.Project = value; }
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        protected override void Save(string name)
         {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-
-            // The column is varchar(255).
-            int code = Validation.IsNotEmpty(textName.Text);
-            if (code == Validation.CodeOK)
-            {
-                code = Validation.Range(textName.Text, 1, 255);
-            }
-            if (code != Validation.CodeOK)
-            {
-                ShowError(labelName, textName, Validation.GetMessage(code, new string[] { "1", "255" }));
-            }
-
-            if (!FormError)
-            {
-                projectVersion.Name = textName.Text;
-                db.Insert(projectVersion);
-                DialogResult = DialogResult.OK;
-            }
+            projectVersion.Name = name;
+            db.Insert(projectVersion);
         }
     }
 }

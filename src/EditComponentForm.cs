@@ -1,7 +1,4 @@
 using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
 
 namespace MrBuggy
 {
@@ -9,14 +6,15 @@ namespace MrBuggy
     /// Renames a project component. ProjectComponent must carry Id and Project before the form
     /// loads, because the name is read by both.
     /// </summary>
-    public partial class EditComponentForm : ValidationForm
+    public class EditComponentForm : ProjectPartNameForm
     {
         private Models.ProjectComponent projectComponent; //!< Model edytowanego komponentu.
         private Tables.ProjectComponent db = new Tables.ProjectComponent(); //!< Obiekt bazy danych.
 
         public EditComponentForm()
         {
-            InitializeComponent();
+            Text = "Edytuj komponent";
+            Load += new EventHandler(this.EditComponentForm_Load);
         }
 
         /// <summary>
@@ -33,28 +31,10 @@ namespace MrBuggy
             textName.Text = projectComponent.Name;
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        protected override void Save(string name)
         {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-
-            // The column is varchar(255).
-            int code = Validation.IsNotEmpty(textName.Text);
-            if (code == Validation.CodeOK)
-            {
-                code = Validation.Range(textName.Text, 1, 255);
-            }
-            if (code != Validation.CodeOK)
-            {
-                ShowError(labelName, textName, Validation.GetMessage(code, new string[] { "1", "255" }));
-            }
-
-            if (!FormError)
-            {
-                projectComponent.Name = textName.Text;
-                db.Update(projectComponent);
-                DialogResult = DialogResult.OK;
-            }
+            projectComponent.Name = name;
+            db.Update(projectComponent);
         }
     }
 }

@@ -1,7 +1,4 @@
 using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
 
 namespace MrBuggy
 {
@@ -9,14 +6,15 @@ namespace MrBuggy
     /// Renames a project environment. ProjectEnvironment must carry Id and Project before the form
     /// loads, because the name is read by both.
     /// </summary>
-    public partial class EditEnvironmentForm : ValidationForm
+    public class EditEnvironmentForm : ProjectPartNameForm
     {
         private Models.ProjectEnvironment projectEnvironment; //!< Model edytowanego środowiska.
         private Tables.ProjectEnvironment db = new Tables.ProjectEnvironment(); //!< Obiekt bazy danych.
 
         public EditEnvironmentForm()
         {
-            InitializeComponent();
+            Text = "Edytuj środowisko";
+            Load += new EventHandler(this.EditEnvironmentForm_Load);
         }
 
         /// <summary>
@@ -34,28 +32,10 @@ namespace MrBuggy
             textName.Text = projectEnvironment.Name;
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        protected override void Save(string name)
         {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-
-            // The column is varchar(255).
-            int code = Validation.IsNotEmpty(textName.Text);
-            if (code == Validation.CodeOK)
-            {
-                code = Validation.Range(textName.Text, 1, 255);
-            }
-            if (code != Validation.CodeOK)
-            {
-                ShowError(labelName, textName, Validation.GetMessage(code, new string[] { "1", "255" }));
-            }
-
-            if (!FormError)
-            {
-                projectEnvironment.Name = textName.Text;
-                db.Update(projectEnvironment);
-                DialogResult = DialogResult.OK;
-            }
+            projectEnvironment.Name = name;
+            db.Update(projectEnvironment);
         }
     }
 }

@@ -1,7 +1,4 @@
 using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
 
 namespace MrBuggy
 {
@@ -9,14 +6,15 @@ namespace MrBuggy
     /// Renames a project version. ProjectVersion must carry Id and Project before the form
     /// loads, because the name is read by both.
     /// </summary>
-    public partial class EditVersionForm : ValidationForm
+    public class EditVersionForm : ProjectPartNameForm
     {
         private Models.ProjectVersion projectVersion; //!< Model edytowanej wersji.
         private Tables.ProjectVersion db = new Tables.ProjectVersion(); //!< Obiekt bazy danych.
 
         public EditVersionForm()
         {
-            InitializeComponent();
+            Text = "Edytuj wersję";
+            Load += new EventHandler(this.EditVersionForm_Load);
         }
 
         /// <summary>
@@ -33,28 +31,10 @@ namespace MrBuggy
             textName.Text = projectVersion.Name;
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        protected override void Save(string name)
         {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-
-            // The column is varchar(255).
-            int code = Validation.IsNotEmpty(textName.Text);
-            if (code == Validation.CodeOK)
-            {
-                code = Validation.Range(textName.Text, 1, 255);
-            }
-            if (code != Validation.CodeOK)
-            {
-                ShowError(labelName, textName, Validation.GetMessage(code, new string[] { "1", "255" }));
-            }
-
-            if (!FormError)
-            {
-                projectVersion.Name = textName.Text;
-                db.Update(projectVersion);
-                DialogResult = DialogResult.OK;
-            }
+            projectVersion.Name = name;
+            db.Update(projectVersion);
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace MrBuggy
 {
-    partial class EditVersionForm
+    partial class ProjectPartNameForm
     {
         /// <summary>
         /// Required designer variable.
@@ -70,7 +70,7 @@ namespace MrBuggy
             this.buttonCancel.Text = "Anuluj";
             this.buttonCancel.UseVisualStyleBackColor = true;
             // 
-            // EditVersionForm
+            // ProjectPartNameForm
             // 
             this.AcceptButton = this.buttonOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -84,11 +84,9 @@ namespace MrBuggy
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "EditVersionForm";
+            this.Name = "ProjectPartNameForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Edytuj wersję";
-            this.Load += new System.EventHandler(this.EditVersionForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -97,7 +95,7 @@ namespace MrBuggy
         #endregion
 
         private System.Windows.Forms.Label labelName;
-        private System.Windows.Forms.TextBox textName;
+        protected System.Windows.Forms.TextBox textName;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
     }
