@@ -226,7 +226,7 @@ namespace MrBuggy
         #endregion
 
         private System.Windows.Forms.Label labelProject;
-        private System.Windows.Forms.ComboBox comboProject;
+        protected System.Windows.Forms.ComboBox comboProject;
         private System.Windows.Forms.Label labelName;
         private System.Windows.Forms.TextBox textName;
         private System.Windows.Forms.Label labelPriority;

@@ -10,18 +10,19 @@ namespace MrBuggy
     /// <summary>
     /// Adds an incident in one of the creator's projects. It is stored as New, assigned by the
     /// creator to the project's manager. Incident must be set before the form loads, with Creator
-    /// and, when a project is to be preselected, Project.
+    /// and, when a project is to be preselected, Project. EditIncidentForm inherits its controls
+    /// and checks.
     /// </summary>
     public partial class AddIncidentForm : ValidationForm
     {
-        private Tables.Incident dbIncident = new Tables.Incident();
+        protected Tables.Incident dbIncident = new Tables.Incident();
         private Tables.Project dbProject = new Tables.Project();
 
         /// <summary>
         /// Run parallel to the combos: index i holds the object shown at item i. The environment,
         /// component and version lists hold null at 0, the empty entry for none.
         /// </summary>
-        private List<Models.Project> projects;
+        protected List<Models.Project> projects;
         private List<Models.ProjectEnvironment> environments;
         private List<Models.ProjectComponent> projectComponents;
         private List<Models.ProjectVersion> versions;
@@ -36,16 +37,20 @@ namespace MrBuggy
         /// </summary>
         public Models.Incident Incident { get; set; }
 
+        /// <summary>
+        /// Shows Incident: its project, with its environment, component and version, its name,
+        /// description and priority (Normal for a new incident).
+        /// </summary>
         private void AddIncidentForm_Load(object sender, EventArgs e)
         {
+            LoadIncident();
             foreach (int id in IncidentPriority.Items.Keys)
             {
                 comboPriority.Items.Add(new IncidentPriority(id));
             }
-            // Priorities are listed from id 1 up, so Normal is at its id less one.
-            comboPriority.SelectedIndex = IncidentPriority.Normal.Id - 1;
+            // Priorities are listed from id 1 up, so each one is at its id less one.
+            comboPriority.SelectedIndex = (Incident.Priority ?? IncidentPriority.Normal).Id - 1;
 
-            projects = dbProject.GetListForIncidentByUser(Incident.Creator);
             foreach (Models.Project project in projects)
             {
                 comboProject.Items.Add(project.Name);
@@ -54,41 +59,71 @@ namespace MrBuggy
                     comboProject.SelectedIndex = comboProject.Items.Count - 1;
                 }
             }
+            textName.Text = Incident.Name;
+            textDescription.Text = Incident.Description;
         }
 
         /// <summary>
-        /// Reloads the environments, components and versions of the chosen project.
+        /// Wczytuje projekty do wyboru: tu projekty, w których twórca incydentu może go dodać.
+        /// </summary>
+        protected virtual void LoadIncident()
+        {
+            projects = dbProject.GetListForIncidentByUser(Incident.Creator);
+        }
+
+        /// <summary>
+        /// Inserts null at the head of items and fills combo with the empty entry and the names of
+        /// the rest; selects the item for which isSelected is true, or else the empty entry.
+        /// </summary>
+        private static List<T> Fill<T>(ComboBox combo, List<T> items, Func<T, string> name, Func<T, bool> isSelected) where T : class
+        {
+            items.Insert(0, null);
+            combo.Items.Clear();
+            combo.Items.Add("");
+            combo.SelectedIndex = 0;
+            for (int i = 1; i < items.Count; i++)
+            {
+                combo.Items.Add(name(items[i]));
+                if (isSelected(items[i]))
+                {
+                    combo.SelectedIndex = i;
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Reloads the environments, components and versions of the chosen project, selecting those
+        /// of Incident.
         /// </summary>
         private void comboProject_SelectedIndexChanged(object sender, EventArgs e)
         {
             Models.Project project = projects[comboProject.SelectedIndex];
+            environments = Fill(comboEnvironment, new Tables.ProjectEnvironment().GetListByProject(project), item => item.Name,
+                item => Incident.ProjectEnvironment != null && Incident.ProjectEnvironment.Id == item.Id);
+            projectComponents = Fill(comboComponent, new Tables.ProjectComponent().GetListByProject(project), item => item.Name,
+                item => Incident.ProjectComponent != null && Incident.ProjectComponent.Id == item.Id);
+            versions = Fill(comboVersion, new Tables.ProjectVersion().GetListByProject(project), item => item.Name,
+                item => Incident.ProjectVersion != null && Incident.ProjectVersion.Id == item.Id);
+        }
 
-            environments = new Tables.ProjectEnvironment().GetListByProject(project);
-            environments.Insert(0, null);
-            comboEnvironment.Items.Clear();
-            foreach (Models.ProjectEnvironment item in environments)
-            {
-                comboEnvironment.Items.Add(item == null ? "" : item.Name);
-            }
-            comboEnvironment.SelectedIndex = 0;
+        /// <summary>
+        /// Zapisuje incydent wypełniony danymi z formularza: tu dodaje go jako nowy, przypisany
+        /// przez twórcę menadżerowi projektu. Zwraca, czy zapis się udał.
+        /// </summary>
+        protected virtual bool SaveIncident()
+        {
+            Incident.Status = IncidentStatus.New;
+            Incident.Assigner = Incident.Creator;
+            Incident.Assignee = dbProject.GetProjectManagerByProject(Incident.Project);
 
-            projectComponents = new Tables.ProjectComponent().GetListByProject(project);
-            projectComponents.Insert(0, null);
-            comboComponent.Items.Clear();
-            foreach (Models.ProjectComponent item in projectComponents)
-            {
-                comboComponent.Items.Add(item == null ? "" : item.Name);
-            }
-            comboComponent.SelectedIndex = 0;
-
-            versions = new Tables.ProjectVersion().GetListByProject(project);
-            versions.Insert(0, null);
-            comboVersion.Items.Clear();
-            foreach (Models.ProjectVersion item in versions)
-            {
-                comboVersion.Items.Add(item == null ? "" : item.Name);
-            }
-            comboVersion.SelectedIndex = 0;
+            // The first status row: no status before, New after, from the creator to the
+            // manager. Insert sets its Incident.
+            IncidentStatusHistory statusHistory = new IncidentStatusHistory();
+            statusHistory.Assigner = Incident.Assigner;
+            statusHistory.Assignee = Incident.Assignee;
+            statusHistory.StatusAfter = IncidentStatus.New;
+            return dbIncident.Insert(Incident, statusHistory);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
@@ -128,22 +163,13 @@ namespace MrBuggy
                 Incident.Project = projects[comboProject.SelectedIndex];
                 Incident.Name = textName.Text;
                 Incident.Priority = (IncidentPriority)comboPriority.SelectedItem;
+                // The empty entry gives null: none for a new incident; Update leaves the column as it is.
                 Incident.ProjectEnvironment = environments[comboEnvironment.SelectedIndex];
                 Incident.ProjectComponent = projectComponents[comboComponent.SelectedIndex];
                 Incident.ProjectVersion = versions[comboVersion.SelectedIndex];
                 Incident.Description = textDescription.Text;
-                Incident.Status = IncidentStatus.New;
-                Incident.Assigner = Incident.Creator;
-                Incident.Assignee = dbProject.GetProjectManagerByProject(Incident.Project);
 
-                // The first status row: no status before, New after, from the creator to the
-                // manager. Insert sets its Incident.
-                IncidentStatusHistory statusHistory = new IncidentStatusHistory();
-                statusHistory.Assigner = Incident.Assigner;
-                statusHistory.Assignee = Incident.Assignee;
-                statusHistory.StatusAfter = IncidentStatus.New;
-
-                if (dbIncident.Insert(Incident, statusHistory))
+                if (SaveIncident())
                 {
                     DialogResult = DialogResult.OK;
                 }

@@ -159,13 +159,13 @@ namespace MrBuggy
         #endregion
 
         private System.Windows.Forms.Label labelPrefix;
-        private System.Windows.Forms.TextBox textPrefix;
+        protected System.Windows.Forms.TextBox textPrefix;
         private System.Windows.Forms.Label labelName;
-        private System.Windows.Forms.TextBox textName;
+        protected System.Windows.Forms.TextBox textName;
         private System.Windows.Forms.Label labelProjectManager;
-        private System.Windows.Forms.TextBox textProjectManager;
+        protected System.Windows.Forms.TextBox textProjectManager;
         private System.Windows.Forms.Label labelDescription;
-        private System.Windows.Forms.TextBox textDescription;
+        protected System.Windows.Forms.TextBox textDescription;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
     }

@@ -9,11 +9,13 @@ namespace MrBuggy
     /// <summary>
     /// Dialog dodawania projektu. Menadżera projektu wybiera się spośród aktywnych użytkowników;
     /// Tables.Project.Insert zapisuje projekt jako aktywny i czyni menadżera jego członkiem.
+    /// EditProjectForm dziedziczy po nim kontrolki i sprawdzanie pól.
     /// </summary>
     public partial class AddProjectForm : ValidationForm
     {
-        private Tables.Project db = new Tables.Project(); //!< Obiekt bazy danych.
-        private List<Models.User> users; //!< Aktywni użytkownicy, spośród których wybiera się menadżera.
+        protected Tables.Project db = new Tables.Project(); //!< Obiekt bazy danych.
+        protected Models.Project project = new Models.Project(); //!< Zapisywany projekt.
+        protected List<Models.User> users; //!< Użytkownicy, spośród których wybiera się menadżera.
 
         public AddProjectForm()
         {
@@ -22,11 +24,27 @@ namespace MrBuggy
 
         private void AddProjectForm_Load(object sender, EventArgs e)
         {
-            users = new Tables.User().GetAutocompleteList();
+            LoadProject();
             foreach (Models.User user in users)
             {
                 textProjectManager.AutoCompleteCustomSource.Add(user.AutocompleteName);
             }
+        }
+
+        /// <summary>
+        /// Wczytuje użytkowników, spośród których wybiera się menadżera: tu aktywnych użytkowników.
+        /// </summary>
+        protected virtual void LoadProject()
+        {
+            users = new Tables.User().GetAutocompleteList();
+        }
+
+        /// <summary>
+        /// Zapisuje projekt wypełniony danymi z formularza: tu dodaje go do bazy.
+        /// </summary>
+        protected virtual void SaveProject()
+        {
+            db.Insert(project);
         }
 
         /// <summary>
@@ -60,12 +78,11 @@ namespace MrBuggy
 
             if (!FormError)
             {
-                Models.Project project = new Models.Project();
                 project.Prefix = textPrefix.Text;
                 project.Name = textName.Text;
                 project.Description = textDescription.Text;
                 project.ProjectManager = manager;
-                db.Insert(project);
+                SaveProject();
                 DialogResult = DialogResult.OK;
             }
         }
