@@ -1,18 +1,15 @@
-using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
 using MrBuggy.Models;
 
 namespace MrBuggy
 {
     /// <summary>
     /// Dialog dodawania użytkownika. Po zapisaniu użytkownika w bazie zwraca DialogResult.OK, po
-    /// którym MainForm odświeża listę użytkowników.
+    /// którym MainForm odświeża listę użytkowników. Ukryte pole textStatus w miejscu comboStatus
+    /// pokazuje EditUserForm.
     /// </summary>
-    public partial class AddUserForm : ValidationForm
+    public partial class AddUserForm : UserForm
     {
-        private Tables.User db = new Tables.User(); //!< Obiekt bazy danych.
+        protected Tables.User db = new Tables.User(); //!< Obiekt bazy danych.
 
         public AddUserForm()
         {
@@ -26,46 +23,16 @@ namespace MrBuggy
         }
 
         /// <summary>
-        /// Sprawdza pole wymagane: długość od 1 do max znaków (rozmiar kolumny tabeli user) i format.
+        /// Zapisuje nowego użytkownika w bazie.
         /// </summary>
-        private void Check(Label label, TextBox text, int max, Func<string, int> format)
+        protected override void Save()
         {
-            int code = Validation.IsNotEmpty(text.Text);
-            if (code == Validation.CodeOK) code = Validation.Range(text.Text, 1, max);
-            if (code == Validation.CodeOK) code = format(text.Text);
-            if (code != Validation.CodeOK) ShowError(label, text, Validation.GetMessage(code, new string[] { "1", max.ToString() }));
-        }
-
-        private void buttonOK_Click(object sender, EventArgs e)
-        {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-            Check(labelUserName, textUserName, 255, Validation.UserName);
-            if (Validation.IsNotEmpty(textPassword.Text) != Validation.CodeOK)
-            {
-                ShowError(labelPassword, textPassword, Validation.GetMessage(Validation.CodeIsEmpty));
-            }
-            else if (textPassword.Text != textRepeatPassword.Text)
-            {
-                ShowError(labelRepeatPassword, textRepeatPassword, Validation.GetMessage(Validation.CodeInvalidRepeatPassword));
-            }
-            Check(labelFirstName, textFirstName, 32, Validation.FirstName);
-            Check(labelLastName, textLastName, 64, Validation.LastName);
-            Check(labelEmail, textEmail, 255, Validation.Email);
-
-            if (!FormError)
-            {
-                Models.User user = new Models.User();
-                user.UserName = textUserName.Text;
-                user.FirstName = textFirstName.Text;
-                user.LastName = textLastName.Text;
-                user.Email = textEmail.Text;
-                user.Type = (UserType)comboType.SelectedItem;
-                user.Status = (UserStatus)comboStatus.SelectedItem;
-                user.GeneratePassword(textPassword.Text);
-                db.Insert(user);
-                DialogResult = DialogResult.OK;
-            }
+            Models.User user = new Models.User();
+            user.UserName = textUserName.Text;
+            user.Type = (UserType)comboType.SelectedItem;
+            user.Status = (UserStatus)comboStatus.SelectedItem;
+            CopyFields(user);
+            db.Insert(user);
         }
     }
 }

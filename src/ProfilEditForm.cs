@@ -1,14 +1,12 @@
 using System;
-using System.Windows.Forms;
-
-using MrBuggy.Classes;
 
 namespace MrBuggy
 {
     /// <summary>
     /// Dialog edycji własnego profilu zalogowanego użytkownika: imię, nazwisko, e-mail i hasło.
+    /// Nazwa użytkownika jest ukryta; puste hasło zostawia zapisane.
     /// </summary>
-    public partial class ProfilEditForm : ValidationForm
+    public partial class ProfilEditForm : UserForm
     {
         private Tables.User db = new Tables.User(); //!< Obiekt bazy danych.
         private Models.User stored; //!< Dane użytkownika z bazy, zapisywane przez Update.
@@ -16,6 +14,7 @@ namespace MrBuggy
         public ProfilEditForm()
         {
             InitializeComponent();
+            keepEmptyPassword = true;
         }
 
         /// <summary>
@@ -33,46 +32,26 @@ namespace MrBuggy
         }
 
         /// <summary>
-        /// Sprawdza pole wymagane: długość od 1 do max znaków (rozmiar kolumny tabeli user) i format.
+        /// Sprawdza pola w kolejności formularza: imię, nazwisko, e-mail, hasło.
         /// </summary>
-        private void Check(Label label, TextBox text, int max, Func<string, int> format)
+        protected override void CheckFields()
         {
-            int code = Validation.IsNotEmpty(text.Text);
-            if (code == Validation.CodeOK) code = Validation.Range(text.Text, 1, max);
-            if (code == Validation.CodeOK) code = format(text.Text);
-            if (code != Validation.CodeOK) ShowError(label, text, Validation.GetMessage(code, new string[] { "1", max.ToString() }));
+            CheckNames();
+            CheckPassword();
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Zapisuje profil w bazie i przepisuje nowe dane do zalogowanego użytkownika.
+        /// </summary>
+        protected override void Save()
         {
-            PrepareToValidation();
-            TrimAllTextBoxes();
-            Check(labelFirstName, textFirstName, 32, Validation.FirstName);
-            Check(labelLastName, textLastName, 64, Validation.LastName);
-            Check(labelEmail, textEmail, 255, Validation.Email);
-            // Puste pola hasła zostawiają zapisane hasło i sól.
-            if (textPassword.Text != textRepeatPassword.Text)
-            {
-                ShowError(labelRepeatPassword, textRepeatPassword, Validation.GetMessage(Validation.CodeInvalidRepeatPassword));
-            }
-
-            if (!FormError)
-            {
-                stored.FirstName = textFirstName.Text;
-                stored.LastName = textLastName.Text;
-                stored.Email = textEmail.Text;
-                if (textPassword.Text.Length > 0)
-                {
-                    stored.GeneratePassword(textPassword.Text);
-                }
-                db.Update(stored);
-                User.FirstName = stored.FirstName;
-                User.LastName = stored.LastName;
-                User.Email = stored.Email;
-                User.Password = stored.Password;
-                User.Salt = stored.Salt;
-                DialogResult = DialogResult.OK;
-            }
+            CopyFields(stored);
+            db.Update(stored);
+            User.FirstName = stored.FirstName;
+            User.LastName = stored.LastName;
+            User.Email = stored.Email;
+            User.Password = stored.Password;
+            User.Salt = stored.Salt;
         }
     }
 }
