@@ -13,7 +13,8 @@ if [ -n "$need" ]; then
 fi
 printf '[mysqld]\nsql_mode=NO_ENGINE_SUBSTITUTION\n' > /etc/mysql/mariadb.conf.d/60-mrbuggy.cnf
 service mariadb status >/dev/null 2>&1 || service mariadb start
-mysql -e "CREATE USER IF NOT EXISTS 'mrbuggy'@'localhost' IDENTIFIED BY 'mrbuggy';
+mysql -e "SET GLOBAL sql_mode='NO_ENGINE_SUBSTITUTION';
+  CREATE USER IF NOT EXISTS 'mrbuggy'@'localhost' IDENTIFIED BY 'mrbuggy';
   GRANT ALL PRIVILEGES ON *.* TO 'mrbuggy'@'localhost'; FLUSH PRIVILEGES;
   CREATE DATABASE IF NOT EXISTS mrbuggy CHARACTER SET utf8;"
 dotnet build src/MrBuggy.csproj -nologo -v q
