@@ -196,6 +196,8 @@ namespace MrBuggy.Tests
                 Assert.Equal("Zamknięty (naprawiony)|" + users[1].FullName, page("status") + "|" + page("assignee"));
                 Assert.Equal("8," + users[1].Id + "," + users[1].Id, Row(b, "status, assigner_id, assignee_id"));
 
+                // Not the folder Mono remembers in ~/.mono, which may no longer exist.
+                Ui.Get<OpenFileDialog>(form, "openFileDialog").InitialDirectory = Path.GetDirectoryName(file);
                 Ui.Answer(() => call("addAttachment_Click"), dialog =>
                 {
                     OpenFileDialog open = Ui.Get<OpenFileDialog>(form, "openFileDialog");
