@@ -1,6 +1,6 @@
 namespace MrBuggy
 {
-    partial class ProjectVersionsForm
+    partial class ProjectPartsForm
     {
         /// <summary>
         /// Required designer variable.
@@ -28,9 +28,9 @@ namespace MrBuggy
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectVersionsForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectPartsForm));
             this.menu = new System.Windows.Forms.MenuStrip();
-            this.menuVersion = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuPart = new System.Windows.Forms.ToolStripMenuItem();
             this.menuAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.menuEdit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -51,31 +51,29 @@ namespace MrBuggy
             // menu
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuVersion});
+            this.menuPart});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
             this.menu.Size = new System.Drawing.Size(495, 24);
             this.menu.TabIndex = 6;
             this.menu.Text = "menu";
             // 
-            // menuVersion
+            // menuPart
             // 
-            this.menuVersion.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuPart.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuAdd,
             this.menuEdit,
             this.menuDelete,
             this.toolStripMenuItem1,
             this.menuClose});
-            this.menuVersion.Name = "menuVersion";
-            this.menuVersion.Size = new System.Drawing.Size(57, 20);
-            this.menuVersion.Text = "&Wersja";
+            this.menuPart.Name = "menuPart";
+            this.menuPart.Size = new System.Drawing.Size(57, 20);
             // 
             // menuAdd
             // 
             this.menuAdd.Name = "menuAdd";
             this.menuAdd.Size = new System.Drawing.Size(117, 22);
             this.menuAdd.Text = "&Dodaj";
-            this.menuAdd.ToolTipText = "Dodaj wersję";
             this.menuAdd.Click += new System.EventHandler(this.add_Click);
             // 
             // menuEdit
@@ -84,7 +82,6 @@ namespace MrBuggy
             this.menuEdit.Name = "menuEdit";
             this.menuEdit.Size = new System.Drawing.Size(117, 22);
             this.menuEdit.Text = "&Edytuj";
-            this.menuEdit.ToolTipText = "Edytuj wersję";
             this.menuEdit.Click += new System.EventHandler(this.edit_Click);
             // 
             // menuDelete
@@ -93,7 +90,6 @@ namespace MrBuggy
             this.menuDelete.Name = "menuDelete";
             this.menuDelete.Size = new System.Drawing.Size(117, 22);
             this.menuDelete.Text = "&Usuń";
-            this.menuDelete.ToolTipText = "Usuń wersję";
             this.menuDelete.Click += new System.EventHandler(this.delete_Click);
             // 
             // toolStripMenuItem1
@@ -136,7 +132,6 @@ namespace MrBuggy
             this.buttonAdd.Name = "buttonAdd";
             this.buttonAdd.Size = new System.Drawing.Size(23, 22);
             this.buttonAdd.Text = "Dodaj";
-            this.buttonAdd.ToolTipText = "Dodaj wersję";
             this.buttonAdd.Click += new System.EventHandler(this.add_Click);
             // 
             // buttonEdit
@@ -148,7 +143,6 @@ namespace MrBuggy
             this.buttonEdit.Name = "buttonEdit";
             this.buttonEdit.Size = new System.Drawing.Size(23, 22);
             this.buttonEdit.Text = "Edytuj";
-            this.buttonEdit.ToolTipText = "Edytuj wersję";
             this.buttonEdit.Click += new System.EventHandler(this.edit_Click);
             // 
             // buttonDelete
@@ -160,7 +154,6 @@ namespace MrBuggy
             this.buttonDelete.Name = "buttonDelete";
             this.buttonDelete.Size = new System.Drawing.Size(23, 22);
             this.buttonDelete.Text = "Usuń";
-            this.buttonDelete.ToolTipText = "Usuń wersję";
             this.buttonDelete.Click += new System.EventHandler(this.delete_Click);
             // 
             // list
@@ -192,7 +185,7 @@ namespace MrBuggy
             this.columnIncidentCount.Text = "Liczba incydentów";
             this.columnIncidentCount.Width = 160;
             // 
-            // ProjectVersionsForm
+            // ProjectPartsForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -202,10 +195,9 @@ namespace MrBuggy
             this.Controls.Add(this.menu);
             this.Controls.Add(this.statusStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "ProjectVersionsForm";
+            this.Name = "ProjectPartsForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Wersje projektu";
-            this.Load += new System.EventHandler(this.ProjectVersionsForm_Load);
+            this.Load += new System.EventHandler(this.ProjectPartsForm_Load);
             this.menu.ResumeLayout(false);
             this.menu.PerformLayout();
             this.toolStrip1.ResumeLayout(false);
@@ -218,7 +210,7 @@ namespace MrBuggy
         #endregion
 
         private System.Windows.Forms.MenuStrip menu;
-        private System.Windows.Forms.ToolStripMenuItem menuVersion;
+        private System.Windows.Forms.ToolStripMenuItem menuPart;
         private System.Windows.Forms.ToolStripMenuItem menuAdd;
         private System.Windows.Forms.ToolStripMenuItem menuEdit;
         private System.Windows.Forms.ToolStripMenuItem menuDelete;
