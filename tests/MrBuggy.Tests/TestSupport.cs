@@ -114,16 +114,24 @@ namespace MrBuggy.Tests
             HashSet<Form> seen = new HashSet<Form>();
             Exception error = null;
             Timer timer = new Timer { Interval = 50 };
+            Dictionary<Form, DialogResult> closing = new Dictionary<Form, DialogResult>();
             timer.Tick += (s, e) =>
             {
+                // An answer given while a dialog was still being set up (a message pump before its
+                // modal loop) can have its result reset when the loop starts: give it again.
+                foreach (var entry in closing.Where(c => c.Key.Visible && c.Key.DialogResult == DialogResult.None && c.Value != DialogResult.None).ToList())
+                {
+                    entry.Key.DialogResult = entry.Value;
+                }
                 Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !before.Contains(f) && !seen.Contains(f));
                 if (open == null) return;
                 seen.Add(open);
-                open.VisibleChanged += (vs, ve) => { if (!open.Visible) seen.Remove(open); }; // shown again: answered again
+                open.VisibleChanged += (vs, ve) => { if (!open.Visible) { seen.Remove(open); closing.Remove(open); } }; // shown again: answered again
                 try
                 {
                     if (queue.Count == 0) throw new InvalidOperationException("Unanswered dialog: " + open.GetType().Name + " " + open.Text);
                     queue.Dequeue()(open);
+                    closing[open] = open.DialogResult;
                 }
                 catch (Exception ex)
                 {
