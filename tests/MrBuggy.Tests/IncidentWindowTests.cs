@@ -146,7 +146,8 @@ namespace MrBuggy.Tests
         {
             var (users, b) = Project();
             Incident a = NewIncident(users, b.Project, "Drugi " + b.Name);
-            string file = Path.Combine(Path.GetTempPath(), "zrzut " + b.Id + ".txt");
+            // A folder of its own, so the file dialog lists one file.
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "zrzut " + b.Id)).FullName, "zrzut " + b.Id + ".txt");
             File.WriteAllText(file, "log " + b.Id);
             string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mrbuggy " + b.Id)).FullName;
             using (IncidentForm form = new IncidentForm { User = users[0] })
@@ -214,7 +215,7 @@ namespace MrBuggy.Tests
                 Assert.Contains(users[1].FullName + " dodał(a) plik \"" + Path.GetFileName(file) + "\"", history);
             }
             Directory.Delete(root, true);
-            File.Delete(file);
+            Directory.Delete(Path.GetDirectoryName(file), true);
         }
     }
 }
