@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
+using System.Linq;
 
-using MrBuggy.Classes;
+using MrBuggy.Models;
 
 namespace MrBuggy
 {
@@ -10,16 +9,14 @@ namespace MrBuggy
     /// Lista projektów użytkownika z jego rolą w każdym z nich: dodanie do projektu, zmiana roli
     /// i usunięcie z projektów. User musi być ustawiony przed załadowaniem formularza.
     /// </summary>
-    public partial class UserProjectsForm : Form
+    public class UserProjectsForm : ProjectRoleListForm
     {
         private Tables.ProjectUser db = new Tables.ProjectUser(); //!< Obiekt bazy danych.
         private Tables.Incident dbIncident = new Tables.Incident(); //!< Obiekt bazy danych incydentów.
-        private Dictionary<int, int> incidentCounts; //!< Liczby incydentów użytkownika według identyfikatora projektu.
-        private Dictionary<int, Models.ProjectUser> projectUsers; //!< Projekty i role użytkownika według identyfikatora projektu.
 
         public UserProjectsForm()
         {
-            InitializeComponent();
+            SetTexts("Projekty użytkownika", "&Projekt", "&Zmień rolę", new[] { "Projekt", "Rola", "Liczba incydentów" }, 2, "Czy na pewno usunąć użytkownika z zaznaczonych projektów?", "Usuwanie z projektu");
         }
 
         /// <summary>
@@ -27,121 +24,34 @@ namespace MrBuggy
         /// </summary>
         public Models.User User { get; set; }
 
-        /// <summary>
-        /// Wczytuje listę od nowa. Każdy wiersz ma w Tag identyfikator projektu, więc zaznaczenie
-        /// i akcje nie zależą od kolejności wierszy po sortowaniu.
-        /// </summary>
-        private void LoadList()
+        protected override IEnumerable<(int Id, string[] Texts, ProjectRole Role, int IncidentCount)> LoadRows()
         {
-            List<int> selected = new List<int>();
-            foreach (ListViewItem selectedItem in list.SelectedItems)
+            var rows = new List<(int Id, string[] Texts, ProjectRole Role, int IncidentCount)>();
+            foreach (Models.ProjectUser projectUser in db.GetListByUser(User).Values)
             {
-                selected.Add((int)selectedItem.Tag);
+                int count = dbIncident.GetCountByUserProject(User, projectUser.Project);
+                rows.Add((projectUser.Project.Id, new[] { projectUser.Project.Name, projectUser.Role.Name, count.ToString() }, projectUser.Role, count));
             }
-
-            list.Items.Clear();
-            incidentCounts = new Dictionary<int, int>();
-            ListViewItem item;
-            projectUsers = db.GetListByUser(User);
-            foreach (Models.ProjectUser projectUser in projectUsers.Values)
-            {
-                incidentCounts.Add(projectUser.Project.Id, dbIncident.GetCountByUserProject(User, projectUser.Project));
-                item = new ListViewItem(projectUser.Project.Name);
-                item.SubItems.Add(projectUser.Role.ToString());
-                item.SubItems.Add(incidentCounts[projectUser.Project.Id].ToString());
-                item.Tag = projectUser.Project.Id;
-                list.Items.Add(item);
-                item.Selected = selected.Contains(projectUser.Project.Id);
-            }
-
-            SetButtons();
+            return rows;
         }
 
-        private void add_Click(object sender, EventArgs e)
+        protected override void AddRow()
         {
             UserProjectRoleForm form = new UserProjectRoleForm();
             form.ProjectUser = new Models.ProjectUser(null, User);
             form.ShowDialog();
-            LoadList();
         }
 
-        private void edit_Click(object sender, EventArgs e)
+        protected override void EditRow(int id)
         {
             UserProjectRoleForm form = new UserProjectRoleForm();
-            form.ProjectUser = new Models.ProjectUser(new Models.Project((int)list.SelectedItems[0].Tag), User);
+            form.ProjectUser = new Models.ProjectUser(new Models.Project(id), User);
             form.ShowDialog();
-            LoadList();
         }
 
-        private void delete_Click(object sender, EventArgs e)
+        protected override void DeleteRows(int[] ids)
         {
-            if (MessageBox.Show(this, "Czy na pewno usunąć użytkownika z zaznaczonych projektów?", "Usuwanie z projektu", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                List<int> ids = new List<int>();
-                foreach (ListViewItem selectedItem in list.SelectedItems)
-                {
-                    ids.Add((int)selectedItem.Tag);
-                }
-                db.DeleteProjectsFromUser(User, ids.ToArray());
-                LoadList();
-            }
-        }
-
-        private void menuClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        /// <summary>
-        /// Usuwanie wymaga zaznaczenia i żadnego projektu, w którym użytkownik ma przypisane
-        /// incydenty; zmiana roli wymaga dokładnie jednego zaznaczonego projektu.
-        /// </summary>
-        private void SetButtons()
-        {
-            bool edit = list.SelectedItems.Count == 1;
-            bool delete = list.SelectedItems.Count > 0;
-            foreach (ListViewItem selectedItem in list.SelectedItems)
-            {
-                // The manager is changed only in the project's edit dialog.
-                if (projectUsers[(int)selectedItem.Tag].Role.Id == Models.ProjectRole.ProjectManager.Id)
-                {
-                    edit = delete = false;
-                }
-                if (incidentCounts[(int)selectedItem.Tag] > 0)
-                {
-                    delete = false;
-                }
-            }
-            menuEdit.Enabled = edit;
-            buttonEdit.Enabled = edit;
-            menuDelete.Enabled = delete;
-            buttonDelete.Enabled = delete;
-        }
-
-        private void list_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            SetButtons();
-        }
-
-        private void UserProjectsForm_Load(object sender, EventArgs e)
-        {
-            LoadList();
-        }
-
-        private void list_ColumnClick(object sender, ColumnClickEventArgs e)
-        {
-            SortedColumnHeader header = (SortedColumnHeader)list.Columns[e.Column];
-            header.Ascending = !header.Ascending;
-            // Kolumna 2 to liczby incydentów, porównywane jako liczby.
-            if (e.Column == 2)
-            {
-                list.ListViewItemSorter = new ListViewIntColumnSort(header);
-            }
-            else
-            {
-                list.ListViewItemSorter = new ListViewStringColumnSort(header);
-            }
-            list.Sort();
+            db.DeleteProjectsFromUser(User, ids);
         }
     }
 }

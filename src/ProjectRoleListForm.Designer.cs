@@ -1,5 +1,7 @@
-namespace MrBuggy {
-    partial class UserProjectsForm {
+namespace MrBuggy
+{
+    partial class ProjectRoleListForm
+    {
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -9,7 +11,8 @@ namespace MrBuggy {
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing) {
+        protected override void Dispose(bool disposing)
+        {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
@@ -22,10 +25,11 @@ namespace MrBuggy {
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponent() {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserProjectsForm));
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectRoleListForm));
             this.menu = new System.Windows.Forms.MenuStrip();
-            this.menuProject = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuRow = new System.Windows.Forms.ToolStripMenuItem();
             this.menuAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.menuEdit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -37,9 +41,9 @@ namespace MrBuggy {
             this.buttonEdit = new System.Windows.Forms.ToolStripButton();
             this.buttonDelete = new System.Windows.Forms.ToolStripButton();
             this.list = new System.Windows.Forms.ListView();
-            this.columnName = new MrBuggy.Classes.SortedColumnHeader();
-            this.columnRole = new MrBuggy.Classes.SortedColumnHeader();
-            this.columnIncidentCount = new MrBuggy.Classes.SortedColumnHeader();
+            this.column1 = new MrBuggy.Classes.SortedColumnHeader();
+            this.column2 = new MrBuggy.Classes.SortedColumnHeader();
+            this.column3 = new MrBuggy.Classes.SortedColumnHeader();
             this.menu.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -47,24 +51,23 @@ namespace MrBuggy {
             // menu
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuProject});
+            this.menuRow});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
             this.menu.Size = new System.Drawing.Size(545, 24);
             this.menu.TabIndex = 6;
             this.menu.Text = "menu";
             // 
-            // menuProject
+            // menuRow
             // 
-            this.menuProject.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuRow.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuAdd,
             this.menuEdit,
             this.menuDelete,
             this.toolStripMenuItem1,
             this.menuClose});
-            this.menuProject.Name = "menuProject";
-            this.menuProject.Size = new System.Drawing.Size(56, 20);
-            this.menuProject.Text = "&Projekt";
+            this.menuRow.Name = "menuRow";
+            this.menuRow.Size = new System.Drawing.Size(56, 20);
             // 
             // menuAdd
             // 
@@ -79,7 +82,6 @@ namespace MrBuggy {
             this.menuEdit.Enabled = false;
             this.menuEdit.Name = "menuEdit";
             this.menuEdit.Size = new System.Drawing.Size(152, 22);
-            this.menuEdit.Text = "&Zmień rolę";
             this.menuEdit.ToolTipText = "Zmień rolę użytkownika w projekcie";
             this.menuEdit.Click += new System.EventHandler(this.edit_Click);
             // 
@@ -162,9 +164,9 @@ namespace MrBuggy {
             // list
             // 
             this.list.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnName,
-            this.columnRole,
-            this.columnIncidentCount});
+            this.column1,
+            this.column2,
+            this.column3});
             this.list.Dock = System.Windows.Forms.DockStyle.Fill;
             this.list.FullRowSelect = true;
             this.list.GridLines = true;
@@ -177,25 +179,22 @@ namespace MrBuggy {
             this.list.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.list_ColumnClick);
             this.list.SelectedIndexChanged += new System.EventHandler(this.list_SelectedIndexChanged);
             // 
-            // columnName
+            // column1
             // 
-            this.columnName.Ascending = true;
-            this.columnName.Text = "Projekt";
-            this.columnName.Width = 240;
+            this.column1.Ascending = true;
+            this.column1.Width = 240;
             // 
-            // columnRole
+            // column2
             // 
-            this.columnRole.Ascending = true;
-            this.columnRole.Text = "Rola";
-            this.columnRole.Width = 140;
+            this.column2.Ascending = true;
+            this.column2.Width = 140;
             // 
-            // columnIncidentCount
+            // column3
             // 
-            this.columnIncidentCount.Ascending = true;
-            this.columnIncidentCount.Text = "Liczba incydentów";
-            this.columnIncidentCount.Width = 120;
+            this.column3.Ascending = true;
+            this.column3.Width = 120;
             // 
-            // UserProjectsForm
+            // ProjectRoleListForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -206,10 +205,9 @@ namespace MrBuggy {
             this.Controls.Add(this.statusStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.menu;
-            this.Name = "UserProjectsForm";
+            this.Name = "ProjectRoleListForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Projekty użytkownika";
-            this.Load += new System.EventHandler(this.UserProjectsForm_Load);
+            this.Load += new System.EventHandler(this.ProjectRoleListForm_Load);
             this.menu.ResumeLayout(false);
             this.menu.PerformLayout();
             this.toolStrip1.ResumeLayout(false);
@@ -222,7 +220,7 @@ namespace MrBuggy {
         #endregion
 
         private System.Windows.Forms.MenuStrip menu;
-        private System.Windows.Forms.ToolStripMenuItem menuProject;
+        private System.Windows.Forms.ToolStripMenuItem menuRow;
         private System.Windows.Forms.ToolStripMenuItem menuAdd;
         private System.Windows.Forms.ToolStripMenuItem menuEdit;
         private System.Windows.Forms.ToolStripMenuItem menuDelete;
@@ -234,8 +232,8 @@ namespace MrBuggy {
         private System.Windows.Forms.ToolStripButton buttonEdit;
         private System.Windows.Forms.ToolStripButton buttonDelete;
         private System.Windows.Forms.ListView list;
-        private MrBuggy.Classes.SortedColumnHeader columnName;
-        private MrBuggy.Classes.SortedColumnHeader columnRole;
-        private MrBuggy.Classes.SortedColumnHeader columnIncidentCount;
+        private MrBuggy.Classes.SortedColumnHeader column1;
+        private MrBuggy.Classes.SortedColumnHeader column2;
+        private MrBuggy.Classes.SortedColumnHeader column3;
     }
 }
