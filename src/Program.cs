@@ -10,7 +10,9 @@ namespace MrBuggy
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm());
+            MainForm form = new MainForm();
+            if (!form.IsDisposed)
+                Application.Run(form);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -127,6 +128,27 @@ namespace MrBuggy.Tests
                 Assert.True(Ui.Get<bool>(tab.SelectedTab, "is_visible"));
                 form.Dispose();
             });
+        }
+
+        [Fact]
+        public void ASecondStartWhileMrBuggyRunsEndsQuietly()
+        {
+            using (Form running = new Form { Text = "Mr Buggy" })
+            {
+                running.Show();
+                Application.DoEvents();
+                ProcessStartInfo info = new ProcessStartInfo("mono", "MrBuggy.exe") { WorkingDirectory = Path.GetDirectoryName(typeof(MainForm).Assembly.Location), UseShellExecute = false, RedirectStandardError = true };
+                info.EnvironmentVariables["MONO_IOMAP"] = "all";
+                info.EnvironmentVariables["MONO_BROWSER_ENGINE"] = "webkit";
+                using (Process second = Process.Start(info))
+                {
+                    bool exited = second.WaitForExit(60000);
+                    if (!exited) second.Kill();
+                    Assert.True(exited);
+                    Assert.Equal(0, second.ExitCode);
+                    Assert.Equal("", second.StandardError.ReadToEnd());
+                }
+            }
         }
     }
 }
