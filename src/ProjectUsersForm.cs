@@ -9,14 +9,14 @@ namespace MrBuggy
     /// Lists a project's members with their roles. Project must be set before the form loads,
     /// because LoadList queries by it.
     /// </summary>
-    public class ProjectUsersForm : ProjectRoleListForm
+    public class ProjectUsersForm : ProjectListForm
     {
         private Tables.ProjectUser db = new Tables.ProjectUser(); //!< Obiekt bazy danych.
         private Tables.Incident dbIncident = new Tables.Incident(); //!< Obiekt bazy danych incydentów.
 
         public ProjectUsersForm()
         {
-            SetTexts("Użytkownicy projektu", "&Użytkownik", "Zmień &rolę", new[] { "Użytkownik", "Nazwa użytkownika", "Rola" }, -1, "Czy na pewno usunąć użytkownika z projektu?", "Usuwanie użytkownika z projektu");
+            SetTexts("Użytkownicy projektu", "&Użytkownik", "Zmień &rolę", new[] { "Dodaj użytkownika do projektu", "Zmień rolę użytkownika w projekcie", "Usuń użytkownika z projektu" }, new[] { "Użytkownik", "Nazwa użytkownika", "Rola" }, -1, "Czy na pewno usunąć użytkownika z projektu?", "Usuwanie użytkownika z projektu");
         }
 
         /// <summary>

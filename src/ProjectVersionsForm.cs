@@ -1,20 +1,22 @@
 using System.Collections.Generic;
 using System.Linq;
 
+using MrBuggy.Models;
+
 namespace MrBuggy
 {
     /// <summary>
     /// Lists a project's versions. Project must be set before the form loads, because LoadList
     /// queries by it.
     /// </summary>
-    public class ProjectVersionsForm : ProjectPartsForm
+    public class ProjectVersionsForm : ProjectListForm
     {
         private Models.ProjectVersion projectVersion = new Models.ProjectVersion(); //!< Model wersji: niesie wyświetlany projekt i identyfikator edytowanej wersji.
         private Tables.ProjectVersion db = new Tables.ProjectVersion(); //!< Obiekt bazy danych.
 
         public ProjectVersionsForm()
         {
-            SetTexts("Wersje projektu", "&Wersja", "wersję", "Czy na pewno usunąć wersję projektu?", "Usuwanie wersji projektu");
+            SetTexts("Wersje projektu", "&Wersja", "&Edytuj", new[] { "Dodaj wersję", "Edytuj wersję", "Usuń wersję" }, new[] { "Nazwa", "Liczba incydentów" }, 1, "Czy na pewno usunąć wersję projektu?", "Usuwanie wersji projektu");
         }
 
         /// <summary>
@@ -25,9 +27,9 @@ namespace MrBuggy
             set { projectVersion.Project = value; }
         }
 
-        protected override IEnumerable<(int Id, string Name, int IncidentCount)> LoadRows()
+        protected override IEnumerable<(int Id, string[] Texts, ProjectRole Role, int IncidentCount)> LoadRows()
         {
-            return db.GetListByProject(projectVersion.Project).Select(pv => (pv.Id, pv.Name, pv.IncidentCount));
+            return db.GetListByProject(projectVersion.Project).Select(pv => (pv.Id, new[] { pv.Name, pv.IncidentCount.ToString() }, (ProjectRole)null, pv.IncidentCount));
         }
 
         protected override void AddRow()

@@ -9,14 +9,14 @@ namespace MrBuggy
     /// Lista projektów użytkownika z jego rolą w każdym z nich: dodanie do projektu, zmiana roli
     /// i usunięcie z projektów. User musi być ustawiony przed załadowaniem formularza.
     /// </summary>
-    public class UserProjectsForm : ProjectRoleListForm
+    public class UserProjectsForm : ProjectListForm
     {
         private Tables.ProjectUser db = new Tables.ProjectUser(); //!< Obiekt bazy danych.
         private Tables.Incident dbIncident = new Tables.Incident(); //!< Obiekt bazy danych incydentów.
 
         public UserProjectsForm()
         {
-            SetTexts("Projekty użytkownika", "&Projekt", "&Zmień rolę", new[] { "Projekt", "Rola", "Liczba incydentów" }, 2, "Czy na pewno usunąć użytkownika z zaznaczonych projektów?", "Usuwanie z projektu");
+            SetTexts("Projekty użytkownika", "&Projekt", "&Zmień rolę", new[] { "Dodaj użytkownika do projektu", "Zmień rolę użytkownika w projekcie", "Usuń użytkownika z projektu" }, new[] { "Projekt", "Rola", "Liczba incydentów" }, 2, "Czy na pewno usunąć użytkownika z zaznaczonych projektów?", "Usuwanie z projektu");
         }
 
         /// <summary>

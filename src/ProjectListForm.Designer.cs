@@ -1,6 +1,6 @@
 namespace MrBuggy
 {
-    partial class ProjectPartsForm
+    partial class ProjectListForm
     {
         /// <summary>
         /// Required designer variable.
@@ -13,8 +13,7 @@ namespace MrBuggy
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
-            {
+            if (disposing && (components != null)) {
                 components.Dispose();
             }
             base.Dispose(disposing);
@@ -28,9 +27,9 @@ namespace MrBuggy
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectPartsForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectListForm));
             this.menu = new System.Windows.Forms.MenuStrip();
-            this.menuPart = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuRow = new System.Windows.Forms.ToolStripMenuItem();
             this.menuAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.menuEdit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -42,8 +41,9 @@ namespace MrBuggy
             this.buttonEdit = new System.Windows.Forms.ToolStripButton();
             this.buttonDelete = new System.Windows.Forms.ToolStripButton();
             this.list = new System.Windows.Forms.ListView();
-            this.columnName = new MrBuggy.Classes.SortedColumnHeader();
-            this.columnIncidentCount = new MrBuggy.Classes.SortedColumnHeader();
+            this.column1 = new MrBuggy.Classes.SortedColumnHeader();
+            this.column2 = new MrBuggy.Classes.SortedColumnHeader();
+            this.column3 = new MrBuggy.Classes.SortedColumnHeader();
             this.menu.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -51,28 +51,28 @@ namespace MrBuggy
             // menu
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuPart});
+            this.menuRow});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
-            this.menu.Size = new System.Drawing.Size(495, 24);
+            this.menu.Size = new System.Drawing.Size(545, 24);
             this.menu.TabIndex = 6;
             this.menu.Text = "menu";
             // 
-            // menuPart
+            // menuRow
             // 
-            this.menuPart.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuRow.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuAdd,
             this.menuEdit,
             this.menuDelete,
             this.toolStripMenuItem1,
             this.menuClose});
-            this.menuPart.Name = "menuPart";
-            this.menuPart.Size = new System.Drawing.Size(57, 20);
+            this.menuRow.Name = "menuRow";
+            this.menuRow.Size = new System.Drawing.Size(56, 20);
             // 
             // menuAdd
             // 
             this.menuAdd.Name = "menuAdd";
-            this.menuAdd.Size = new System.Drawing.Size(117, 22);
+            this.menuAdd.Size = new System.Drawing.Size(152, 22);
             this.menuAdd.Text = "&Dodaj";
             this.menuAdd.Click += new System.EventHandler(this.add_Click);
             // 
@@ -80,7 +80,7 @@ namespace MrBuggy
             // 
             this.menuEdit.Enabled = false;
             this.menuEdit.Name = "menuEdit";
-            this.menuEdit.Size = new System.Drawing.Size(117, 22);
+            this.menuEdit.Size = new System.Drawing.Size(152, 22);
             this.menuEdit.Text = "&Edytuj";
             this.menuEdit.Click += new System.EventHandler(this.edit_Click);
             // 
@@ -88,19 +88,19 @@ namespace MrBuggy
             // 
             this.menuDelete.Enabled = false;
             this.menuDelete.Name = "menuDelete";
-            this.menuDelete.Size = new System.Drawing.Size(117, 22);
+            this.menuDelete.Size = new System.Drawing.Size(152, 22);
             this.menuDelete.Text = "&Usuń";
             this.menuDelete.Click += new System.EventHandler(this.delete_Click);
             // 
             // toolStripMenuItem1
             // 
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(114, 6);
+            this.toolStripMenuItem1.Size = new System.Drawing.Size(149, 6);
             // 
             // menuClose
             // 
             this.menuClose.Name = "menuClose";
-            this.menuClose.Size = new System.Drawing.Size(117, 22);
+            this.menuClose.Size = new System.Drawing.Size(152, 22);
             this.menuClose.Text = "Zam&knij";
             this.menuClose.Click += new System.EventHandler(this.menuClose_Click);
             // 
@@ -108,7 +108,7 @@ namespace MrBuggy
             // 
             this.statusStrip1.Location = new System.Drawing.Point(0, 423);
             this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Size = new System.Drawing.Size(495, 22);
+            this.statusStrip1.Size = new System.Drawing.Size(545, 22);
             this.statusStrip1.TabIndex = 7;
             this.statusStrip1.Text = "statusStrip1";
             // 
@@ -120,7 +120,7 @@ namespace MrBuggy
             this.buttonDelete});
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(495, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(545, 25);
             this.toolStrip1.TabIndex = 10;
             this.toolStrip1.Text = "toolStrip1";
             // 
@@ -159,45 +159,50 @@ namespace MrBuggy
             // list
             // 
             this.list.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnName,
-            this.columnIncidentCount});
+            this.column1,
+            this.column2,
+            this.column3});
             this.list.Dock = System.Windows.Forms.DockStyle.Fill;
             this.list.FullRowSelect = true;
             this.list.GridLines = true;
             this.list.Location = new System.Drawing.Point(0, 49);
             this.list.Name = "list";
-            this.list.Size = new System.Drawing.Size(495, 374);
+            this.list.Size = new System.Drawing.Size(545, 374);
             this.list.TabIndex = 11;
             this.list.UseCompatibleStateImageBehavior = false;
             this.list.View = System.Windows.Forms.View.Details;
             this.list.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.list_ColumnClick);
             this.list.SelectedIndexChanged += new System.EventHandler(this.list_SelectedIndexChanged);
             // 
-            // columnName
+            // column1
             // 
-            this.columnName.Ascending = true;
-            this.columnName.Text = "Nazwa";
-            this.columnName.Width = 300;
+            this.column1.Ascending = true;
+            this.column1.Width = 240;
             // 
-            // columnIncidentCount
+            // column2
             // 
-            this.columnIncidentCount.Ascending = true;
-            this.columnIncidentCount.Text = "Liczba incydentów";
-            this.columnIncidentCount.Width = 160;
+            this.column2.Ascending = true;
+            this.column2.Width = 140;
             // 
-            // ProjectPartsForm
+            // column3
+            // 
+            this.column3.Ascending = true;
+            this.column3.Width = 120;
+            // 
+            // ProjectListForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(495, 445);
+            this.ClientSize = new System.Drawing.Size(545, 445);
             this.Controls.Add(this.list);
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.menu);
             this.Controls.Add(this.statusStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "ProjectPartsForm";
+            this.MainMenuStrip = this.menu;
+            this.Name = "ProjectListForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Load += new System.EventHandler(this.ProjectPartsForm_Load);
+            this.Load += new System.EventHandler(this.ProjectListForm_Load);
             this.menu.ResumeLayout(false);
             this.menu.PerformLayout();
             this.toolStrip1.ResumeLayout(false);
@@ -210,7 +215,7 @@ namespace MrBuggy
         #endregion
 
         private System.Windows.Forms.MenuStrip menu;
-        private System.Windows.Forms.ToolStripMenuItem menuPart;
+        private System.Windows.Forms.ToolStripMenuItem menuRow;
         private System.Windows.Forms.ToolStripMenuItem menuAdd;
         private System.Windows.Forms.ToolStripMenuItem menuEdit;
         private System.Windows.Forms.ToolStripMenuItem menuDelete;
@@ -222,7 +227,8 @@ namespace MrBuggy
         private System.Windows.Forms.ToolStripButton buttonEdit;
         private System.Windows.Forms.ToolStripButton buttonDelete;
         private System.Windows.Forms.ListView list;
-        private MrBuggy.Classes.SortedColumnHeader columnName;
-        private MrBuggy.Classes.SortedColumnHeader columnIncidentCount;
+        private MrBuggy.Classes.SortedColumnHeader column1;
+        private MrBuggy.Classes.SortedColumnHeader column2;
+        private MrBuggy.Classes.SortedColumnHeader column3;
     }
 }

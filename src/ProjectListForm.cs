@@ -8,42 +8,53 @@ using MrBuggy.Models;
 namespace MrBuggy
 {
     /// <summary>
-    /// Wspólna lista ról w projektach (członków projektu, projektów użytkownika). Wiersze
-    /// wczytuje, dodaje, edytuje i usuwa klasa pochodna przez LoadRows, AddRow, EditRow
-    /// i DeleteRows. Układ okna ustawia tylko ta klasa, a klasa pochodna zmienia same teksty
-    /// przez SetTexts, bo Mono skaluje okno raz, gdy ustawiono AutoScale; później zmieniane
-    /// położenia i rozmiary zostałyby nieprzeskalowane.
+    /// Wspólna lista okien projektu: wersji, środowisk, członków projektu i projektów
+    /// użytkownika. Wiersze wczytuje, dodaje, edytuje i usuwa klasa pochodna przez LoadRows,
+    /// AddRow, EditRow i DeleteRows. Układ okna ustawia tylko ta klasa, a klasa pochodna zmienia
+    /// same teksty przez SetTexts, bo Mono skaluje okno raz, gdy ustawiono AutoScale; później
+    /// zmieniane położenia i rozmiary zostałyby nieprzeskalowane.
     /// </summary>
-    public partial class ProjectRoleListForm : Form
+    public partial class ProjectListForm : Form
     {
         private int countColumn; //!< Kolumna z liczbami incydentów, sortowana jako liczby (-1: brak).
         private string deleteQuestion; //!< Pytanie przed usunięciem zaznaczonych wierszy.
         private string deleteCaption; //!< Tytuł okna z tym pytaniem.
 
-        public ProjectRoleListForm()
+        public ProjectListForm()
         {
             InitializeComponent();
         }
 
         /// <summary>
-        /// Ustawia teksty okna: nagłówki trzech kolumn i numer kolumny z liczbami incydentów
-        /// (-1, gdy lista jej nie pokazuje).
+        /// Ustawia teksty okna: podpowiedzi przycisków dodawania, edycji i usuwania, nagłówki
+        /// kolumn (lista pokazuje tyle kolumn, ile nagłówków) i numer kolumny z liczbami
+        /// incydentów (-1, gdy lista jej nie pokazuje).
         /// </summary>
-        protected void SetTexts(string title, string menuText, string editText, string[] columns, int countColumn, string deleteQuestion, string deleteCaption)
+        protected void SetTexts(string title, string menuText, string editText, string[] toolTips, string[] columns, int countColumn, string deleteQuestion, string deleteCaption)
         {
             Text = title;
             menuRow.Text = menuText;
             menuEdit.Text = editText;
-            column1.Text = columns[0];
-            column2.Text = columns[1];
-            column3.Text = columns[2];
+            buttonEdit.Text = editText.Replace("&", "");
+            menuAdd.ToolTipText = buttonAdd.ToolTipText = toolTips[0];
+            menuEdit.ToolTipText = buttonEdit.ToolTipText = toolTips[1];
+            menuDelete.ToolTipText = buttonDelete.ToolTipText = toolTips[2];
+            while (list.Columns.Count > columns.Length)
+            {
+                list.Columns.RemoveAt(columns.Length);
+            }
+            for (int i = 0; i < columns.Length; i++)
+            {
+                list.Columns[i].Text = columns[i];
+            }
             this.countColumn = countColumn;
             this.deleteQuestion = deleteQuestion;
             this.deleteCaption = deleteCaption;
         }
 
         /// <summary>
-        /// Wczytuje z bazy wiersze: identyfikator, teksty trzech kolumn, rolę i liczbę incydentów.
+        /// Wczytuje z bazy wiersze: identyfikator, teksty kolumn, rolę (null na liście części
+        /// projektu) i liczbę incydentów.
         /// </summary>
         protected virtual IEnumerable<(int Id, string[] Texts, ProjectRole Role, int IncidentCount)> LoadRows()
         {
@@ -51,14 +62,14 @@ namespace MrBuggy
         }
 
         /// <summary>
-        /// Otwiera okno dodawania roli.
+        /// Otwiera okno dodawania wiersza.
         /// </summary>
         protected virtual void AddRow()
         {
         }
 
         /// <summary>
-        /// Otwiera okno zmiany roli w wierszu o podanym identyfikatorze.
+        /// Otwiera okno edycji wiersza o podanym identyfikatorze.
         /// </summary>
         protected virtual void EditRow(int id)
         {
@@ -135,8 +146,8 @@ namespace MrBuggy
         }
 
         /// <summary>
-        /// Changing the role needs one selected row, removing at least one; neither is allowed for
-        /// the project manager, whom only the project's edit dialog changes (Tables.Project.Update
+        /// Editing needs one selected row, removing at least one; neither is allowed for the
+        /// project manager, whom only the project's edit dialog changes (Tables.Project.Update
         /// moves the single manager row), and removing is refused while a selected row has
         /// incidents in the project.
         /// </summary>
@@ -146,7 +157,7 @@ namespace MrBuggy
             bool delete = list.SelectedItems.Count > 0;
             foreach (ListViewItem selectedItem in list.SelectedItems)
             {
-                if (Row(selectedItem).Role.Id == ProjectRole.ProjectManager.Id)
+                if (Row(selectedItem).Role?.Id == ProjectRole.ProjectManager.Id)
                 {
                     edit = delete = false;
                 }
@@ -166,7 +177,7 @@ namespace MrBuggy
             SetButtons();
         }
 
-        private void ProjectRoleListForm_Load(object sender, EventArgs e)
+        private void ProjectListForm_Load(object sender, EventArgs e)
         {
             LoadList();
         }
