@@ -17,22 +17,23 @@ namespace MrBuggy.Classes
 
         /// <summary>
         /// Returns false on any failure to build or open the connection, discarding the exception,
-        /// so callers only learn success or failure. The port argument is never put into the
-        /// connection string, so the server's default port is used.
+        /// so callers only learn success or failure.
         /// </summary>
         public bool Open(string userName, string password, string host,
             string port, string databaseName)
         {
             try
             {
-                // Values are concatenated as they are, so a value containing ';' or '=' changes
-                // the meaning of the connection string. charset=utf8 matches the utf8 tables
-                // created below.
-                connection = new MySqlConnection(
-                        "server="+host+
-                        ";uid="+userName+
-                        ";pwd="+password+
-                        ";database="+databaseName+";charset=utf8;");
+                // The builder quotes each value, so a value containing ';' or '=' stays one value.
+                // charset=utf8 matches the utf8 tables created below.
+                MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder();
+                builder.Server = host;
+                builder.Port = uint.Parse(port);
+                builder.UserID = userName;
+                builder.Password = password;
+                builder.Database = databaseName;
+                builder.CharacterSet = "utf8";
+                connection = new MySqlConnection(builder.ConnectionString);
                 connection.Open();
             }
             catch (Exception e)
@@ -56,7 +57,8 @@ namespace MrBuggy.Classes
             {
                 // MySQL commits implicitly around CREATE TABLE and ALTER TABLE, so this
                 // transaction cannot undo tables that were already created. A failure partway
-                // through can leave a partial schema behind.
+                // through can leave a partial schema behind; the lookup rows are inserted with
+                // IGNORE, so a later run keeps the ones that are already there.
                 transaction = Connection.BeginTransaction();
 
                 command = connection.CreateCommand();
@@ -144,7 +146,7 @@ namespace MrBuggy.Classes
                 // Lookup ids are fixed values that the rest of the program can refer to by number.
                 // Changing them breaks both the foreign keys and stored rows.
                 command.CommandText =
-                    @"INSERT INTO `incident_history_type` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `incident_history_type` (`id`, `name`) VALUES
                 (1, 'CHANGE_NAME'),
                 (2, 'CHANGE_PRIORITY'),
                 (3, 'CHANGE_ENVIRONMENT'),
@@ -162,7 +164,7 @@ namespace MrBuggy.Classes
                 command.ExecuteNonQuery();
 
                 command.CommandText =
-                    @"INSERT INTO `incident_priority` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `incident_priority` (`id`, `name`) VALUES
                 (1, 'TRIVIAL'),
                 (2, 'LOW'),
                 (3, 'NORMAL'),
@@ -180,7 +182,7 @@ namespace MrBuggy.Classes
                 command.ExecuteNonQuery();
 
                 command.CommandText =
-                    @"INSERT INTO `incident_status` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `incident_status` (`id`, `name`) VALUES
                 (1, 'NEW'),
                 (2, 'INFO_NEEDED'),
                 (3, 'DUPLICATE'),
@@ -255,7 +257,7 @@ namespace MrBuggy.Classes
                 command.ExecuteNonQuery();
 
                 command.CommandText =
-                    @"INSERT INTO `project_role` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `project_role` (`id`, `name`) VALUES
                 (1, 'PROJECT_MANAGER'),
                 (2, 'TESTER'),
                 (3, 'MENDER');";
@@ -270,7 +272,7 @@ namespace MrBuggy.Classes
                 command.ExecuteNonQuery();
 
                 command.CommandText =
-                    @"INSERT INTO `project_status` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `project_status` (`id`, `name`) VALUES
                 (1, 'INACTIVE'),
                 (2, 'ACTIVE'),
                 (3, 'DELETED');";
@@ -329,7 +331,7 @@ namespace MrBuggy.Classes
                 // Rows are listed out of id order; only the ids matter, and the UNIQUE key on name
                 // rejects duplicate names.
                 command.CommandText =
-                    @"INSERT INTO `user_status` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `user_status` (`id`, `name`) VALUES
                 (2, 'ACTIVE'),
                 (3, 'DELETED'),
                 (1, 'INACTIVE')";
@@ -344,7 +346,7 @@ namespace MrBuggy.Classes
                 command.ExecuteNonQuery();
 
                 command.CommandText =
-                    @"INSERT INTO `user_type` (`id`, `name`) VALUES
+                    @"INSERT IGNORE INTO `user_type` (`id`, `name`) VALUES
                 (1, 'SUPER_ADMINISTRATOR'),
                 (2, 'ADMINISTRATOR'),
                 (3, 'USER');";

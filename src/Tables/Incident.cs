@@ -117,37 +117,39 @@ namespace MrBuggy.Tables
                     @" GROUP BY i.id
                 LIMIT " + currentPage + "," + rowCount;
 
-                MySqlDataReader reader = command.ExecuteReader();
-
-                while (reader.Read())
+                using (MySqlDataReader reader = command.ExecuteReader())
                 {
-                    incident = new Models.Incident();
-                    incident.Id = reader.GetInt32("id");
-                    incident.Status = new IncidentStatus(reader.GetInt32("status"));
-                    incident.Priority = new IncidentPriority(reader.GetInt32("priority"));
-                    incident.Name = reader.GetString("name");
-                    incident.Description = reader.GetString("description");
 
-                    incident.Project = new Models.Project();
-                    incident.Project.Id = reader.GetInt32("project_id");
-                    incident.Project.Prefix = reader.GetString("project_prefix");
-                    incident.Project.Name = reader.GetString("project_name");
+                    while (reader.Read())
+                    {
+                        incident = new Models.Incident();
+                        incident.Id = reader.GetInt32("id");
+                        incident.Status = new IncidentStatus(reader.GetInt32("status"));
+                        incident.Priority = new IncidentPriority(reader.GetInt32("priority"));
+                        incident.Name = reader.GetString("name");
+                        incident.Description = reader.GetString("description");
 
-                    incident.Creator = new Models.User();
-                    incident.Creator.Id = reader.GetInt32("creator_id");
-                    incident.Creator.FirstName = reader.GetString("creator_first_name");
-                    incident.Creator.LastName = reader.GetString("creator_last_name");
+                        incident.Project = new Models.Project();
+                        incident.Project.Id = reader.GetInt32("project_id");
+                        incident.Project.Prefix = reader.GetString("project_prefix");
+                        incident.Project.Name = reader.GetString("project_name");
 
-                    incident.Assignee = new Models.User();
-                    incident.Assignee.Id = reader.GetInt32("assignee_id");
-                    incident.Assignee.FirstName = reader.GetString("assignee_first_name");
-                    incident.Assignee.LastName = reader.GetString("assignee_last_name");
+                        incident.Creator = new Models.User();
+                        incident.Creator.Id = reader.GetInt32("creator_id");
+                        incident.Creator.FirstName = reader.GetString("creator_first_name");
+                        incident.Creator.LastName = reader.GetString("creator_last_name");
 
-                    results.Add(incident);
+                        incident.Assignee = new Models.User();
+                        incident.Assignee.Id = reader.GetInt32("assignee_id");
+                        incident.Assignee.FirstName = reader.GetString("assignee_first_name");
+                        incident.Assignee.LastName = reader.GetString("assignee_last_name");
+
+                        results.Add(incident);
+                    }
+
+                    // The reader has to be closed before another command can run on this connection.
+                    reader.Close();
                 }
-
-                // The reader has to be closed before another command can run on this connection.
-                reader.Close();
             }
 
             return results;
@@ -528,59 +530,61 @@ namespace MrBuggy.Tables
 
                 command.Parameters.AddWithValue("@id", incident.Id);
 
-                MySqlDataReader reader = command.ExecuteReader();
-
-                if (reader.Read())
+                using (MySqlDataReader reader = command.ExecuteReader())
                 {
-                    result.Id = reader.GetInt32("id");
-                    result.Status = new Models.IncidentStatus(reader.GetInt32("status"));
-                    result.Priority = new Models.IncidentPriority(reader.GetInt32("priority"));
-                    result.Name = reader.GetString("name");
-                    result.Description = reader.GetString("description");
 
-                    result.Project = new Models.Project();
-                    result.Project.Id = reader.GetInt32("project_id");
-                    result.Project.Name = reader.GetString("project_name");
-
-                    result.Creator = new Models.User();
-                    result.Creator.Id = reader.GetInt32("creator_id");
-                    result.Creator.FirstName = reader.GetString("creator_first_name");
-                    result.Creator.LastName = reader.GetString("creator_last_name");
-
-                    result.Assignee = new Models.User();
-                    result.Assignee.Id = reader.GetInt32("assignee_id");
-                    result.Assignee.FirstName = reader.GetString("assignee_first_name");
-                    result.Assignee.LastName = reader.GetString("assignee_last_name");
-
-                    // Ordinal 13 is project_environment_id in this SELECT list. Ordinals 15 and 17
-                    // are the component and version ids. Adding a column before these ones shifts
-                    // the indexes.
-                    if (!reader.IsDBNull(13))
+                    if (reader.Read())
                     {
-                        result.ProjectEnvironment = new Models.ProjectEnvironment();
+                        result.Id = reader.GetInt32("id");
+                        result.Status = new Models.IncidentStatus(reader.GetInt32("status"));
+                        result.Priority = new Models.IncidentPriority(reader.GetInt32("priority"));
+                        result.Name = reader.GetString("name");
+                        result.Description = reader.GetString("description");
 
-                        result.ProjectEnvironment.Id = reader.GetInt32("project_environment_id");
-                        result.ProjectEnvironment.Name = reader.GetString("environment_name");
-                    }
+                        result.Project = new Models.Project();
+                        result.Project.Id = reader.GetInt32("project_id");
+                        result.Project.Name = reader.GetString("project_name");
 
-                    if (!reader.IsDBNull(15))
-                    {
-                        result.ProjectComponent = new Models.ProjectComponent();
+                        result.Creator = new Models.User();
+                        result.Creator.Id = reader.GetInt32("creator_id");
+                        result.Creator.FirstName = reader.GetString("creator_first_name");
+                        result.Creator.LastName = reader.GetString("creator_last_name");
 
-                        result.ProjectComponent.Id = reader.GetInt32("project_component_id");
-                        result.ProjectComponent.Name = reader.GetString("component_name");
-                    }
+                        result.Assignee = new Models.User();
+                        result.Assignee.Id = reader.GetInt32("assignee_id");
+                        result.Assignee.FirstName = reader.GetString("assignee_first_name");
+                        result.Assignee.LastName = reader.GetString("assignee_last_name");
+
+                        // Ordinal 13 is project_environment_id in this SELECT list. Ordinals 15 and 17
+                        // are the component and version ids. Adding a column before these ones shifts
+                        // the indexes.
+                        if (!reader.IsDBNull(13))
+                        {
+                            result.ProjectEnvironment = new Models.ProjectEnvironment();
+
+                            result.ProjectEnvironment.Id = reader.GetInt32("project_environment_id");
+                            result.ProjectEnvironment.Name = reader.GetString("environment_name");
+                        }
+
+                        if (!reader.IsDBNull(15))
+                        {
+                            result.ProjectComponent = new Models.ProjectComponent();
+
+                            result.ProjectComponent.Id = reader.GetInt32("project_component_id");
+                            result.ProjectComponent.Name = reader.GetString("component_name");
+                        }
                     
-                    if (!reader.IsDBNull(17))
-                    {
-                        result.ProjectVersion = new Models.ProjectVersion();
+                        if (!reader.IsDBNull(17))
+                        {
+                            result.ProjectVersion = new Models.ProjectVersion();
 
-                        result.ProjectVersion.Id = reader.GetInt32("project_version_id");
-                        result.ProjectVersion.Name = reader.GetString("version_name");
+                            result.ProjectVersion.Id = reader.GetInt32("project_version_id");
+                            result.ProjectVersion.Name = reader.GetString("version_name");
+                        }
                     }
-                }
 
-                reader.Close();
+                    reader.Close();
+                }
             }
 
             return result;
@@ -614,58 +618,60 @@ namespace MrBuggy.Tables
 
                 command.Parameters.AddWithValue("@id", incident.Id);
 
-                MySqlDataReader reader = command.ExecuteReader();
-
-                if (reader.Read())
+                using (MySqlDataReader reader = command.ExecuteReader())
                 {
-                    incident.Status = new Models.IncidentStatus(reader.GetInt32("status"));
-                    incident.Priority = new Models.IncidentPriority(reader.GetInt32("priority"));
-                    incident.Name = reader.GetString("name");
-                    incident.Description = reader.GetString("description");
 
-                    incident.Project = new Models.Project();
-                    incident.Project.Id = reader.GetInt32("project_id");
-                    incident.Project.Prefix = reader.GetString("project_prefix");
-                    incident.Project.Name = reader.GetString("project_name");
-
-                    incident.Creator = new Models.User();
-                    incident.Creator.Id = reader.GetInt32("creator_id");
-                    incident.Creator.FirstName = reader.GetString("creator_first_name");
-                    incident.Creator.LastName = reader.GetString("creator_last_name");
-
-                    incident.Assignee = new Models.User();
-                    incident.Assignee.Id = reader.GetInt32("assignee_id");
-                    incident.Assignee.FirstName = reader.GetString("assignee_first_name");
-                    incident.Assignee.LastName = reader.GetString("assignee_last_name");
-
-                    // This query also selects project_prefix, so every ordinal is one higher than
-                    // in GetForEdit: 15, 17 and 19 here against 13, 15 and 17 there.
-                    if (!reader.IsDBNull(15))
+                    if (reader.Read())
                     {
-                        incident.ProjectEnvironment = new Models.ProjectEnvironment();
+                        incident.Status = new Models.IncidentStatus(reader.GetInt32("status"));
+                        incident.Priority = new Models.IncidentPriority(reader.GetInt32("priority"));
+                        incident.Name = reader.GetString("name");
+                        incident.Description = reader.GetString("description");
 
-                        incident.ProjectEnvironment.Id = reader.GetInt32("project_environment_id");
-                        incident.ProjectEnvironment.Name = reader.GetString("environment_name");
+                        incident.Project = new Models.Project();
+                        incident.Project.Id = reader.GetInt32("project_id");
+                        incident.Project.Prefix = reader.GetString("project_prefix");
+                        incident.Project.Name = reader.GetString("project_name");
+
+                        incident.Creator = new Models.User();
+                        incident.Creator.Id = reader.GetInt32("creator_id");
+                        incident.Creator.FirstName = reader.GetString("creator_first_name");
+                        incident.Creator.LastName = reader.GetString("creator_last_name");
+
+                        incident.Assignee = new Models.User();
+                        incident.Assignee.Id = reader.GetInt32("assignee_id");
+                        incident.Assignee.FirstName = reader.GetString("assignee_first_name");
+                        incident.Assignee.LastName = reader.GetString("assignee_last_name");
+
+                        // This query also selects project_prefix, so every ordinal is one higher than
+                        // in GetForEdit: the ids are 14, 16 and 18 here against 13, 15 and 17 there.
+                        if (!reader.IsDBNull(14))
+                        {
+                            incident.ProjectEnvironment = new Models.ProjectEnvironment();
+
+                            incident.ProjectEnvironment.Id = reader.GetInt32("project_environment_id");
+                            incident.ProjectEnvironment.Name = reader.GetString("environment_name");
+                        }
+
+                        if (!reader.IsDBNull(16))
+                        {
+                            incident.ProjectComponent = new Models.ProjectComponent();
+
+                            incident.ProjectComponent.Id = reader.GetInt32("project_component_id");
+                            incident.ProjectComponent.Name = reader.GetString("component_name");
+                        }
+
+                        if (!reader.IsDBNull(18))
+                        {
+                            incident.ProjectVersion = new Models.ProjectVersion();
+
+                            incident.ProjectVersion.Id = reader.GetInt32("project_version_id");
+                            incident.ProjectVersion.Name = reader.GetString("version_name");
+                        }
                     }
 
-                    if (!reader.IsDBNull(17))
-                    {
-                        incident.ProjectComponent = new Models.ProjectComponent();
-
-                        incident.ProjectComponent.Id = reader.GetInt32("project_component_id");
-                        incident.ProjectComponent.Name = reader.GetString("component_name");
-                    }
-
-                    if (!reader.IsDBNull(19))
-                    {
-                        incident.ProjectVersion = new Models.ProjectVersion();
-
-                        incident.ProjectVersion.Id = reader.GetInt32("project_version_id");
-                        incident.ProjectVersion.Name = reader.GetString("version_name");
-                    }
+                    reader.Close();
                 }
-
-                reader.Close();
             }
 
             return incident;

@@ -18,30 +18,32 @@ namespace MrBuggy.Tables
         /// </summary>
         public void InsertChangeStatus(MrBuggy.Models.IncidentStatusHistory statusHistory, MySqlTransaction transaction)
         {
-            MySqlCommand command = CreateCommand();
-            command.Transaction = transaction;
-            command.CommandText = @"INSERT INTO incident_status_history 
-            (incident_id, assigner_id, assignee_id, status_before, status_after, time) 
-            VALUES
-            (@incident_id, @assigner_id, @assignee_id, @status_before, @status_after, @time)";
-
-            command.Parameters.AddWithValue("@incident_id", statusHistory.Incident.Id);
-            command.Parameters.AddWithValue("@assigner_id", statusHistory.Assigner.Id);
-            command.Parameters.AddWithValue("@assignee_id", statusHistory.Assignee.Id);
-            // A null StatusBefore is stored as a NULL status_before, which marks a status with no
-            // earlier one. GetStatusHistoryByIncydent reads it back as a null StatusBefore.
-            if (statusHistory.StatusBefore == null)
+            using (MySqlCommand command = CreateCommand())
             {
-                command.Parameters.AddWithValue("@status_before", null);
-            }
-            else
-            {
-                command.Parameters.AddWithValue("@status_before", statusHistory.StatusBefore.Id);
-            }
-            command.Parameters.AddWithValue("@status_after", statusHistory.StatusAfter.Id);
-            command.Parameters.AddWithValue("@time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                command.Transaction = transaction;
+                command.CommandText = @"INSERT INTO incident_status_history 
+                (incident_id, assigner_id, assignee_id, status_before, status_after, time) 
+                VALUES
+                (@incident_id, @assigner_id, @assignee_id, @status_before, @status_after, @time)";
 
-            command.ExecuteNonQuery();
+                command.Parameters.AddWithValue("@incident_id", statusHistory.Incident.Id);
+                command.Parameters.AddWithValue("@assigner_id", statusHistory.Assigner.Id);
+                command.Parameters.AddWithValue("@assignee_id", statusHistory.Assignee.Id);
+                // A null StatusBefore is stored as a NULL status_before, which marks a status with no
+                // earlier one. GetStatusHistoryByIncydent reads it back as a null StatusBefore.
+                if (statusHistory.StatusBefore == null)
+                {
+                    command.Parameters.AddWithValue("@status_before", null);
+                }
+                else
+                {
+                    command.Parameters.AddWithValue("@status_before", statusHistory.StatusBefore.Id);
+                }
+                command.Parameters.AddWithValue("@status_after", statusHistory.StatusAfter.Id);
+                command.Parameters.AddWithValue("@time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+
+                command.ExecuteNonQuery();
+            }
 
         }
 
@@ -52,33 +54,35 @@ namespace MrBuggy.Tables
         /// </summary>
         public void InsertChange(MrBuggy.Models.IncidentHistory history, MySqlTransaction transaction)
         {
-            MySqlCommand command = CreateCommand();
-            command.Transaction = transaction;
-            command.CommandText = @"INSERT INTO incident_history (incident_id, user_id, type, time";
-
-            // When Field1 is null the column is left out, so the table's default applies. The
-            // column list and the VALUES list are built in the same order and must stay in step.
-            if (history.Field1 != null)
+            using (MySqlCommand command = CreateCommand())
             {
-                command.CommandText += ", field1";
-            }
+                command.Transaction = transaction;
+                command.CommandText = @"INSERT INTO incident_history (incident_id, user_id, type, time";
 
-            command.CommandText += ", field2) VALUES (@incident_id, @user_id, @type, @time";
-            if (history.Field1 != null)
-            {
-                command.CommandText += ", @field1";
-                command.Parameters.AddWithValue("@field1", history.Field1);
-            }
+                // When Field1 is null the column is left out, so the table's default applies. The
+                // column list and the VALUES list are built in the same order and must stay in step.
+                if (history.Field1 != null)
+                {
+                    command.CommandText += ", field1";
+                }
 
-            command.CommandText += ", @field2)";
+                command.CommandText += ", field2) VALUES (@incident_id, @user_id, @type, @time";
+                if (history.Field1 != null)
+                {
+                    command.CommandText += ", @field1";
+                    command.Parameters.AddWithValue("@field1", history.Field1);
+                }
 
-            command.Parameters.AddWithValue("@incident_id", history.Incident.Id);
-            command.Parameters.AddWithValue("@user_id", history.User.Id);
-            command.Parameters.AddWithValue("@type", history.Type.Id);
-            command.Parameters.AddWithValue("@time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            command.Parameters.AddWithValue("@field2", history.Field2);
+                command.CommandText += ", @field2)";
+
+                command.Parameters.AddWithValue("@incident_id", history.Incident.Id);
+                command.Parameters.AddWithValue("@user_id", history.User.Id);
+                command.Parameters.AddWithValue("@type", history.Type.Id);
+                command.Parameters.AddWithValue("@time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                command.Parameters.AddWithValue("@field2", history.Field2);
             
-            command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
+            }
         }
 
 

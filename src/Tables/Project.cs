@@ -349,7 +349,7 @@ namespace MrBuggy.Tables
                 // Each deleted project's prefix and name get this stamp as a leading tag, e.g.
                 // prefix "ABC" becomes "<14-digit stamp>_ABC". Every id in one call gets the same
                 // stamp.
-                command.Parameters.AddWithValue("@pre", DateTime.Now.ToString("yyyyMMddhhmmss"));
+                command.Parameters.AddWithValue("@pre", DateTime.Now.ToString("yyyyMMddHHmmss"));
                 command.Parameters.AddWithValue("@status", ProjectStatus.Deleted.Id);
                 // The command is built once and only @id changes per loop pass. The 0 here is just
                 // an initial value that the loop overwrites.

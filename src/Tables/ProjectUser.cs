@@ -31,24 +31,26 @@ namespace MrBuggy.Tables
                 // while membership rows still exist.
                 command.Parameters.AddWithValue("@status", Models.ProjectStatus.Deleted.Id);
 
-                var reader = command.ExecuteReader();
-                while (reader.Read())
+                using (var reader = command.ExecuteReader())
                 {
-                    project = new Models.Project();
-                    project.Id = reader.GetInt32("id");
-                    project.Status = new ProjectStatus(reader.GetInt32("status"));
-                    project.Prefix = reader.GetString("prefix");
-                    project.Name = reader.GetString("name");
-                    project.Description = reader.GetString("description");
+                    while (reader.Read())
+                    {
+                        project = new Models.Project();
+                        project.Id = reader.GetInt32("id");
+                        project.Status = new ProjectStatus(reader.GetInt32("status"));
+                        project.Prefix = reader.GetString("prefix");
+                        project.Name = reader.GetString("name");
+                        project.Description = reader.GetString("description");
 
-                    up = new Models.ProjectUser();
-                    up.Project = project;
-                    up.User = user;
-                    up.Role = new ProjectRole(reader.GetInt32("role"));
-                    // Every entry shares the caller's User instance.
-                    dictionary.Add(up.Project.Id, up);
+                        up = new Models.ProjectUser();
+                        up.Project = project;
+                        up.User = user;
+                        up.Role = new ProjectRole(reader.GetInt32("role"));
+                        // Every entry shares the caller's User instance.
+                        dictionary.Add(up.Project.Id, up);
+                    }
+                    reader.Close();
                 }
-                reader.Close();
             }
 
             return dictionary;

@@ -104,22 +104,24 @@ namespace MrBuggy.Tables
                 command.Parameters.AddWithValue("@salt", Models.User.MainSalt);
                 command.Parameters.AddWithValue("@status", UserStatus.Active.Id);
 
-                MySqlDataReader result = command.ExecuteReader();
-                if (result.Read())
+                using (MySqlDataReader result = command.ExecuteReader())
                 {
-                    user.Id = result.GetInt32("id");
-                    user.Status = (UserStatus)result.GetInt32("status");
-                    user.Salt = result.GetString("salt");
-                    user.Type = (UserType)result.GetInt32("type");
-                    user.UserName = result.GetString("user_name");
-                    user.Password = result.GetString("password");
-                    user.FirstName = result.GetString("first_name");
-                    user.LastName = result.GetString("last_name");
-                    user.Email = result.GetString("email");
-                    isLogin = true;
-                }
+                    if (result.Read())
+                    {
+                        user.Id = result.GetInt32("id");
+                        user.Status = (UserStatus)result.GetInt32("status");
+                        user.Salt = result.GetString("salt");
+                        user.Type = (UserType)result.GetInt32("type");
+                        user.UserName = result.GetString("user_name");
+                        user.Password = result.GetString("password");
+                        user.FirstName = result.GetString("first_name");
+                        user.LastName = result.GetString("last_name");
+                        user.Email = result.GetString("email");
+                        isLogin = true;
+                    }
 
-                result.Close();
+                    result.Close();
+                }
             }
 
             return isLogin;
@@ -227,7 +229,7 @@ namespace MrBuggy.Tables
 
                 foreach (int id in ids)
                 {
-                    command.Parameters["@pre"].Value = DateTime.Now.ToString("yyyyMMddhhmmss");
+                    command.Parameters["@pre"].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
                     command.Parameters["@id"].Value = id;
                     command.ExecuteNonQuery();
                 }

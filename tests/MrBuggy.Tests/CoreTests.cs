@@ -79,13 +79,24 @@ namespace MrBuggy.Tests
         }
 
         [Fact]
-        public void CreateTablesBuildsTheSchemaOnceAndRefusesAFullDatabase()
+        public void CreateTablesBuildsTheSchemaOnceFinishesAPartialOneAndRefusesAFullDatabase()
         {
             TestDb.Open();
             Assert.Equal(18L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM information_schema.tables WHERE table_schema=@s", ("@s", TestDb.Name))));
             Assert.Equal(11L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM incident_status")));
             Assert.False(MySQLDatabase.Instance.CreateTables());
             Assert.Equal(3L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM user_type")));
+
+            // A run that stopped after the first lookup table and its rows is finished by the next.
+            string db = TestDb.Name + "_partial";
+            TestDb.Execute(null, "DROP DATABASE IF EXISTS " + db + "; CREATE DATABASE " + db + " CHARACTER SET utf8; USE " + db + @";
+                CREATE TABLE incident_history_type (id tinyint(2) unsigned NOT NULL, name varchar(20) NOT NULL, PRIMARY KEY (id)) ENGINE=InnoDB DEFAULT CHARSET=utf8;
+                INSERT INTO incident_history_type VALUES (1, 'CHANGE_NAME');");
+            Assert.True(MySQLDatabase.Instance.Open(TestDb.User, TestDb.Password, TestDb.Host, MySQLDatabase.DEFAULT_PORT, db));
+            Assert.True(MySQLDatabase.Instance.CreateTables());
+            Assert.Equal(6L, Convert.ToInt64(TestDb.Execute(db, "SELECT COUNT(*) FROM incident_history_type")));
+            Assert.True(MySQLDatabase.Instance.Open(TestDb.User, TestDb.Password, TestDb.Host, MySQLDatabase.DEFAULT_PORT, TestDb.Name));
+            TestDb.Execute(null, "DROP DATABASE " + db);
         }
     }
 }

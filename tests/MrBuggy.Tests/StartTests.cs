@@ -47,10 +47,12 @@ namespace MrBuggy.Tests
             TestDb.Execute(null, "DROP DATABASE IF EXISTS " + db + "; CREATE DATABASE " + db + " CHARACTER SET utf8;");
             InOwnFolder(() =>
             {
-                // No MrBuggy.cfg: the default root login fails, so the connection dialog comes.
+                // No MrBuggy.cfg: the default root login fails, so the connection dialog comes; it comes again
+                // while the password or the port is wrong.
                 MainForm form = Start(splash => { },
                     conn => { Fill(conn, ("textUserName", TestDb.User), ("textPassword", "zle"), ("textHost", TestDb.Host), ("textDBName", db)); Ui.Click(conn, "buttonOK"); },
-                    conn => { Fill(conn, ("textPassword", TestDb.Password)); Ui.Get<CheckBox>(conn, "checkCreateTables").Checked = true; Ui.Click(conn, "buttonOK"); },
+                    conn => { Fill(conn, ("textPassword", TestDb.Password), ("textPort", "1")); Ui.Click(conn, "buttonOK"); },
+                    conn => { Fill(conn, ("textPort", MySQLDatabase.DEFAULT_PORT)); Ui.Get<CheckBox>(conn, "checkCreateTables").Checked = true; Ui.Click(conn, "buttonOK"); },
                     admin =>
                     {
                         Fill(admin, ("textUserName", "szef"), ("textPassword", "tajne"), ("textRepeatPassword", "tajne"), ("textLastName", "Kowalski"), ("textEmail", "jan@firma.pl"));
