@@ -217,11 +217,14 @@ namespace MrBuggy {
 
         private void closeTab_Click(object sender, EventArgs e) {
             int newSelected = tab.SelectedIndex;
+            TabPage closedPage = tab.SelectedTab;
             incidents.RemoveAt(tab.SelectedIndex);
             mapIncidents.RemoveAt(tab.SelectedIndex);
             webBrowsers.RemoveAt(tab.SelectedIndex);
             listViews.RemoveAt(tab.SelectedIndex);
             tab.TabPages.RemoveAt(tab.SelectedIndex);
+            // Disposing the page disposes its browser and history list too.
+            closedPage.Dispose();
             if (tab.TabPages.Count == 0) {
                 Close();
             } else {

@@ -549,7 +549,10 @@ namespace MrBuggy {
         }
 
         private void userDelete_Click(object sender, EventArgs e) {
-            int usedByIncidents = dbIncident.GetCountByUser(new Models.User(GetSelectedUserId()));
+            int usedByIncidents = 0;
+            for (int i = 0; i < listUsers.SelectedItems.Count; i++) {
+                usedByIncidents += dbIncident.GetCountByUser(new Models.User(GetUserIdByIndex(listUsers.SelectedItems[i].Index)));
+            }
             string message = usedByIncidents == 0 ? "Czy na pewno usunąć użytkownika?" : "Do użytkownika przypisane są incydenty. Czy na pewno usunąć użytkownika?";
             if (MessageBox.Show(this, message, "Usuwanie użytkownika", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                 List<int> userIds = new List<int>();
@@ -942,10 +945,12 @@ namespace MrBuggy {
             // The stored geometry is read back in MainForm_Load.
             if (settings.GetAsBool("remember_position_and_size_main_window", true))
             {
-                settings.Set("main_window_left", this.Left.ToString());
-                settings.Set("main_window_top", this.Top.ToString());
-                settings.Set("main_window_width", this.Width.ToString());
-                settings.Set("main_window_height", this.Height.ToString());
+                // A minimized window lies off-screen, so its normal bounds are stored.
+                Rectangle bounds = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+                settings.Set("main_window_left", bounds.Left.ToString());
+                settings.Set("main_window_top", bounds.Top.ToString());
+                settings.Set("main_window_width", bounds.Width.ToString());
+                settings.Set("main_window_height", bounds.Height.ToString());
                 settings.Save();
             }
         }
