@@ -98,7 +98,7 @@ namespace MrBuggy.Tests
         }
 
         [Fact]
-        public void DeleteIsRefusedForARowWithIncidentsAlsoAfterSortingByCount()
+        public void DeleteIsRefusedForARowWithIncidentsAndTakesTheChosenRowAfterSortingByCount()
         {
             int project = NewProject();
             using (ProjectComponentsForm form = Open<ProjectComponentsForm>(project))
@@ -118,6 +118,13 @@ namespace MrBuggy.Tests
                 list.Items[0].Selected = true;
                 Assert.False(Ui.Get<ToolStripButton>(form, "buttonDelete").Enabled);
                 Assert.False(Ui.Get<ToolStripMenuItem>(form, "menuDelete").Enabled);
+
+                // The sorted row chosen is the one deleted.
+                list.Items[0].Selected = false;
+                string chosen = list.Items[1].Text;
+                Ui.Answer(() => Ui.Click(form, "buttonDelete"), box => box.DialogResult = DialogResult.Yes);
+                Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM project_component WHERE project_id=@p AND name=@n", ("@p", project), ("@n", chosen))));
+                Assert.Equal(2, list.Items.Count);
             }
         }
     }
