@@ -549,16 +549,16 @@ namespace MrBuggy {
         }
 
         private void userDelete_Click(object sender, EventArgs e) {
-            int usedByIncidents = 0;
+            List<int> userIds = new List<int>();
             for (int i = 0; i < listUsers.SelectedItems.Count; i++) {
-                usedByIncidents += dbIncident.GetCountByUser(new Models.User(GetUserIdByIndex(listUsers.SelectedItems[i].Index)));
+                userIds.Add(GetUserIdByIndex(listUsers.SelectedItems[i].Index));
+            }
+            int usedByIncidents = 0;
+            foreach (int userId in userIds) {
+                usedByIncidents += dbIncident.GetCountByUser(new Models.User(userId));
             }
             string message = usedByIncidents == 0 ? "Czy na pewno usunąć użytkownika?" : "Do użytkownika przypisane są incydenty. Czy na pewno usunąć użytkownika?";
             if (MessageBox.Show(this, message, "Usuwanie użytkownika", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                List<int> userIds = new List<int>();
-                for (int i = 0; i < listUsers.SelectedItems.Count; i++) {
-                    userIds.Add(GetUserIdByIndex(listUsers.SelectedItems[i].Index));
-                }
                 dbUser.Delete(userIds.ToArray());
                 LoadUserList();
             }
