@@ -145,7 +145,7 @@ namespace MrBuggy {
         private bool Authorization() {
 
             Models.User user = new Models.User();
-            AuthorizationForm author = new AuthorizationForm();
+            AuthorizationForm authorizationForm = new AuthorizationForm();
 
             // With no administrator in the database, one must be created first, and cancelling
             // closes the form. The new user name is prefilled in the login dialog.
@@ -154,7 +154,7 @@ namespace MrBuggy {
 
                 if (newAdmin.ShowDialog() == DialogResult.OK) {
                     dbUser.InsertAdministrator(newAdmin.User);
-                    author.UserName = newAdmin.User.UserName;
+                    authorizationForm.UserName = newAdmin.User.UserName;
                 }
                 else
                 {
@@ -163,7 +163,7 @@ namespace MrBuggy {
                 }
             } else {
                 if (settings.GetAsBool("remember_last_user_name", true)) {
-                    author.UserName = settings.GetAsString("last_user_name", "");
+                    authorizationForm.UserName = settings.GetAsString("last_user_name", "");
                 }
             }
 
@@ -171,10 +171,10 @@ namespace MrBuggy {
             // is cancelled. The entered user name is stored even when the login fails.
             while (true)
             {
-                if (author.ShowDialog() == DialogResult.OK)
+                if (authorizationForm.ShowDialog() == DialogResult.OK)
                 {
-                    settings.Set("last_user_name", author.User.UserName);
-                    user = author.User;
+                    settings.Set("last_user_name", authorizationForm.User.UserName);
+                    user = authorizationForm.User;
                 }
                 else
                 {
@@ -456,7 +456,7 @@ namespace MrBuggy {
 
             // Defaults are set before Load, so keys absent from the file keep these values.
             settings.Set("db_host", "localhost");
-            settings.Set("db_port", "3306");
+            settings.Set("db_port", MySQLDatabase.DEFAULT_PORT);
             settings.Set("db_name", "");
             settings.Set("db_user", "root");
             settings.Set("db_pass", "");
@@ -530,8 +530,8 @@ namespace MrBuggy {
         }
 
         private void userAdd_Click(object sender, EventArgs e) {
-            AddUserForm userEditForm = new AddUserForm();
-            if (userEditForm.ShowDialog() == DialogResult.OK) {
+            AddUserForm userAddForm = new AddUserForm();
+            if (userAddForm.ShowDialog() == DialogResult.OK) {
                 LoadUserList();
             }
         }
@@ -923,7 +923,7 @@ namespace MrBuggy {
                 // Connection details are reset to the defaults and saved, so the restarted
                 // instance starts from them.
                 settings.Set("db_host", "localhost");
-                settings.Set("db_port", "3306");
+                settings.Set("db_port", MySQLDatabase.DEFAULT_PORT);
                 settings.Set("db_name", "");
                 settings.Set("db_user", "root");
                 settings.Set("db_pass", "");
