@@ -443,7 +443,7 @@ namespace MrBuggy.Tables
                 WHERE p.status=@status
                 GROUP BY p.id
                 HAVING is_a_user=0";
-                command.Parameters.AddWithValue("@status", UserStatus.Active.Id);
+                command.Parameters.AddWithValue("@status", ProjectStatus.Active.Id);
                 command.Parameters.AddWithValue("@user_id", user.Id);
 
                 MySqlDataReader dataReader = command.ExecuteReader();
