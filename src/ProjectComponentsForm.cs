@@ -14,7 +14,7 @@ namespace MrBuggy
     /// </summary>
     public class ProjectComponentsForm : Form
     {
-        private ProjectComponent projectComponent = new ProjectComponent(); //!< Model komponentu projektu w którym znajduje się aktualnie wyświetlany projekt.
+        private ProjectComponent projectComponent = new ProjectComponent(); //!< Model komponentu projektu, który przechowuje aktualnie wyświetlany projekt.
 	   private Tables.ProjectComponent db = new Tables.ProjectComponent(); //!< Obiekt bazy danych.
 	   private List<int> items; //!< Identyfikatory komponentów projektu.
 	   private List<int> incidentCounts; //!< Liczby incydentów komponentów projektu.

@@ -36,7 +36,7 @@ namespace MrBuggy.Classes
                 connection = new MySqlConnection(builder.ConnectionString);
                 connection.Open();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return false;
             }
