@@ -222,6 +222,9 @@ namespace MrBuggy {
             mapIncidents.RemoveAt(tab.SelectedIndex);
             webBrowsers.RemoveAt(tab.SelectedIndex);
             listViews.RemoveAt(tab.SelectedIndex);
+            // The focus leaves the page first: Mono would move it onto the tab control while that
+            // still selects the removed page.
+            ActiveControl = tab;
             tab.TabPages.RemoveAt(tab.SelectedIndex);
             // Disposing the page disposes its browser and history list too.
             closedPage.Dispose();

@@ -157,6 +157,7 @@ namespace MrBuggy.Tables
                 command.CommandText = @"SELECT id, status, type, user_name, first_name, last_name, email 
                 FROM user 
                 WHERE status!=@status
+                ORDER BY id
                 LIMIT " + currentPage + "," + rowCount;
 
                 command.Parameters.AddWithValue("@status", Models.UserStatus.Deleted.Id);

@@ -213,6 +213,16 @@ namespace MrBuggy.Tests
                 Assert.Equal(6, history.Length);
                 Assert.Contains(users[1].FullName + " zmienił(a) status z [Do ponownych testów] na [Zamknięty (naprawiony)].", history);
                 Assert.Contains(users[1].FullName + " dodał(a) plik \"" + Path.GetFileName(file) + "\"", history);
+
+                // Closing the rightmost tab, then the only one, with the focus in its history list.
+                form.ShowIncident(new Incident(a.Id));
+                foreach (string name in new[] { b.Name, null })
+                {
+                    form.ActiveControl = shown().Panel2.Controls[0].Controls[0];
+                    call("closeTab_Click");
+                    Assert.Equal(name, name == null ? null : page("name"));
+                }
+                Assert.False(form.Visible);
             }
             Directory.Delete(root, true);
             Directory.Delete(Path.GetDirectoryName(file), true);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -49,15 +50,25 @@ namespace MrBuggy.Tests
         public void UsersTabPagesAndSortsTheList()
         {
             TestDb.Open();
-            for (int i = 0; i < 21; i++) NewUser();
+            for (int i = 0; i < 20; i++) NewUser();
+            // An inactive user, which the status index would put first on one page only.
+            TestDb.Scalar("UPDATE user SET status=1 WHERE id=@id", ("@id", NewUser()));
             using (MainForm form = MainAsAdmin())
             {
                 long total = Count("status!=3");
                 ListView list = Ui.Get<ListView>(form, "listUsers");
                 Assert.Equal(20, list.Items.Count);
-                Assert.Equal((int)((total + 19) / 20), Ui.Get<ToolStripComboBox>(form, "comboUserCurrentPage").Items.Count);
-                Ui.Call(form, "buttonUserNextPage_Click", null, EventArgs.Empty);
-                Assert.Equal(Math.Min(20, total - 20), list.Items.Count);
+                int pages = Ui.Get<ToolStripComboBox>(form, "comboUserCurrentPage").Items.Count;
+                Assert.Equal((int)((total + 19) / 20), pages);
+                // Each user is on exactly one page.
+                List<string> ids = new List<string>();
+                for (int page = 0; page < pages; page++)
+                {
+                    if (page > 0) Ui.Call(form, "buttonUserNextPage_Click", null, EventArgs.Empty);
+                    ids.AddRange(list.Items.Cast<ListViewItem>().Select(item => item.Text));
+                }
+                Assert.Equal(total, ids.Distinct().Count());
+                Assert.Equal(total, ids.Count);
 
                 Assert.NotEqual(IntPtr.Zero, list.Handle);
                 Ui.Call(form, "list_ColumnClick", list, new ColumnClickEventArgs(1));
