@@ -160,6 +160,7 @@ namespace MrBuggy.Tests
                 tab.SelectedIndex = 0;
                 // What the selected tab shows: its page and its history list.
                 Func<SplitContainer> shown = () => { Application.DoEvents(); return (SplitContainer)tab.SelectedTab.Controls[0]; };
+                Func<ListView> historyList = () => (ListView)shown().Panel2.Controls[0].Controls[0];
                 Func<string, string> page = id => ((WebBrowser)shown().Panel1.Controls[0]).Document.All[id].InnerText;
                 Func<User, string> buttonsFor = user =>
                 {
@@ -209,19 +210,17 @@ namespace MrBuggy.Tests
                 Assert.Equal("log " + b.Id, File.ReadAllText(Path.Combine(root, "attachments", b.Id.ToString(), id + ".txt")));
                 Assert.Equal(Path.GetFileName(file), page("attachments"));
 
-                string[] history = ((ListView)shown().Panel2.Controls[0].Controls[0]).Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+                string[] history = historyList().Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
                 Assert.Equal(6, history.Length);
                 Assert.Contains(users[1].FullName + " zmienił(a) status z [Do ponownych testów] na [Zamknięty (naprawiony)].", history);
                 Assert.Contains(users[1].FullName + " dodał(a) plik \"" + Path.GetFileName(file) + "\"", history);
 
                 // Closing the rightmost tab, then the only one, with the focus in its history list.
+                Action closeWithFocusInHistory = () => { form.ActiveControl = historyList(); call("closeTab_Click"); };
                 form.ShowIncident(new Incident(a.Id));
-                foreach (string name in new[] { b.Name, null })
-                {
-                    form.ActiveControl = shown().Panel2.Controls[0].Controls[0];
-                    call("closeTab_Click");
-                    Assert.Equal(name, name == null ? null : page("name"));
-                }
+                closeWithFocusInHistory();
+                Assert.Equal(b.Name, page("name"));
+                closeWithFocusInHistory();
                 Assert.False(form.Visible);
             }
             Directory.Delete(root, true);
